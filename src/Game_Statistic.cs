@@ -1216,6 +1216,12 @@ public class Game_Statistic : MonoBehaviour
         CC.TimeRessurectMonster = 0;
         Control.Ressurect = true;
     }
+    public void FarmSwitch()
+    {
+        FarmMode = !FarmMode;
+        ObscuredPrefs.SetBool("FarmMode", FarmMode);
+        FarmSprite.color = FarmMode ? Color.white : Color.gray;
+    }
     /// <summary>
     /// This advances to the next level after its kill quota. LocationComplete and CurrentLocation
     /// both go up by one, and the kill count is cleared and saved. ReadyToNextLoc is held true

@@ -72,6 +72,7 @@ public class Gift : MonoBehaviour
                 if (!Game_Statistic.MultiDouble && giftDouble == 1)
                 {
                     Game_Statistic.AllDouble = 2;
+                    Game_Statistic.MultiDouble = true;
                     ObscuredPrefs.SetBool("MultiDouble", true);
                     NGUITools.SetActive(Game_Statistic.GS.GetComponent<Crystal>().Check_Multi_Double, true);
                     NGUITools.SetActive(Game_Statistic.GS.GetComponent<Crystal>().Button_Buy_Double, false);
