@@ -211,6 +211,8 @@ public class SaveLoadCloudGoogle : MonoBehaviour, OnStateLoadedListener
                 // switches, before the restored values are written back. It runs only on the first
                 // load of this instance.
                 ObscuredPrefs.DeleteAll();
+                ObscuredPrefs.SetBool("NewVersion", true);
+                ObscuredPrefs.SetBool("NewVersion_2", true);
                 Load = true;
             }
             // Assumes data holds at least 120 bytes; a shorter array makes ToInt32 throw partway
