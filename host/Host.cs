@@ -40,7 +40,7 @@ public static class Host
 		CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
 		// Each start is a fresh program: the game's statics go back to the values they start with.
 		if (statics == null)
-			statics = typeof(Game_Statistic).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+			statics = typeof(Game_Statistic).Assembly.GetTypes().Append(typeof(Social)).Where(t => !t.ContainsGenericParameters)
 				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
 		else
@@ -82,8 +82,11 @@ public static class Host
 		output.Clear();
 		try
 		{
+			int level = Engine.LoadedLevel;
 			action();
 			Engine.ApplyPendingLoad();
+			// Unity runs Start before it takes any input in a new scene.
+			if (Engine.LoadedLevel != level) Engine.Frame();
 		}
 		catch (Exception e)
 		{

@@ -56,7 +56,7 @@ public class UIGrid : MonoBehaviour { }
 public class UILocalize : MonoBehaviour
 {
 	public string key;
-	void Start() { OnLocalize(); }
+	void OnEnable() { OnLocalize(); }
 	public void OnLocalize() { GetComponent<UILabel>().text = Localization.Get(key); }
 }
 

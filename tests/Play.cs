@@ -1,6 +1,7 @@
 // Test helper: a fresh start of the game on a new save folder, driven through the host's commands.
 using System;
 using System.IO;
+using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -13,6 +14,20 @@ public abstract class Play
 	protected string Start(string lang = "English")
 	{
 		return Host.Start(Save, lang) + Host.Run("press Loader Go");
+	}
+
+	// Starts on this save folder with these prefs saved first (int, float or bool values), then enters the game.
+	protected string StartWith(params object[] prefs)
+	{
+		string output = Host.Start(Save);
+		for (int i = 0; i < prefs.Length; i += 2)
+		{
+			string k = (string)prefs[i];
+			if (prefs[i + 1] is int n) ObscuredPrefs.SetInt(k, n);
+			else if (prefs[i + 1] is float f) ObscuredPrefs.SetFloat(k, f);
+			else if (prefs[i + 1] is bool b) ObscuredPrefs.SetBool(k, b);
+		}
+		return output + Run("press Loader Go");
 	}
 
 	protected static string Run(params string[] commands)
