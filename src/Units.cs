@@ -93,6 +93,7 @@ public class Units : MonoBehaviour
 			Text_BlessLevel.text = "Bless " + BlessLevel;
 		Text_BlessPercent.text = "+" + (int)BlessLevel * (BlessPercentBase + Game_Statistic.Talant_8_number) + "%";
 		CheckDamage();
+		Game_Statistic.GS.DpsCheck(gameObject);
 	}
 
 	public void CheckHide()
@@ -167,6 +168,5 @@ public class Units : MonoBehaviour
 		if (free_b == 0)
 			GS.Text_Buy_Bless.color = Color.red;
 		ChangeBlessView();
-		GS.DpsCheck(gameObject);
 	}
 }

@@ -125,6 +125,7 @@ public class PlayTests : Play
 		Assert.Contains("RootUnusedBless: 0", blessed);
 		string back = Run("press BlessIcon_3 OpenPanel", "press MainCamera BackBless");
 		Assert.Contains("Text_Crystal: 8", back);
+		Assert.Contains("Text_Dps: Dps: 25", back);
 		Assert.Contains("RootUnusedBless: 1", back);
 		Assert.Equal(0, ObscuredPrefs.GetInt("BlessLevel_3"));
 		Assert.Equal(1, ObscuredPrefs.GetInt("Free_Bless"));
