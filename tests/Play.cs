@@ -1,6 +1,7 @@
 // Test helper: a fresh start of the game on a new save folder, driven through the host's commands.
 using System;
 using System.IO;
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
@@ -28,6 +29,12 @@ public abstract class Play
 			else if (prefs[i + 1] is bool b) ObscuredPrefs.SetBool(k, b);
 		}
 		return output + Run("press Loader Go");
+	}
+
+	// The text of one label, as `show NAME` prints it.
+	protected static string Show(string name)
+	{
+		return Run("show " + name).Split('\n').First(l => l.StartsWith(name + ": ")).Substring(name.Length + 2).TrimEnd('\r');
 	}
 
 	protected static string Run(params string[] commands)

@@ -14,11 +14,6 @@ public class PlayTests : Play
 		return File.Exists(f) ? File.ReadAllLines(f).Where(l => l.StartsWith(key + "\t")).Select(l => l.Split('\t')[2]).FirstOrDefault() : null;
 	}
 
-	static string Show(string name)
-	{
-		return Run("show " + name).Split('\n').First(l => l.StartsWith(name + ": ")).Substring(name.Length + 2).TrimEnd('\r');
-	}
-
 	[Fact]
 	public void StartUpKeepsTheFirstLanguageAndPicksTheSceneByAspect()
 	{

@@ -4,8 +4,6 @@ using Xunit;
 
 public class UpgradeTests : Play
 {
-	static string Show(string label) { return Run("show " + label).Trim(); }
-
 	[Fact]
 	public void SkillSevenTriplesClickDamageForItsDurationAndSkillNineCutsItsCooldown()
 	{
@@ -41,11 +39,11 @@ public class UpgradeTests : Play
 		Assert.Contains("Text_Open: Explore", Run("press Talant_12 OpenPanel"));
 		string o = Run("press ButtonBuy BuyTalant", "press Button_Buy_Mass BuyTalants_1000");
 		Assert.Contains("Talant_12/Text_Level: 1001", o);
-		Assert.Equal("Text_Crystal: 9", Show("Text_Crystal"));
+		Assert.Equal("9", Show("Text_Crystal"));
 		Run("hold ButtonBuy 2");
-		Assert.Equal("Talant_12/Text_Level: 1010", Show("Talant_12/Text_Level"));
-		Assert.Equal("Text_Crystal: 0", Show("Text_Crystal"));
-		Assert.Equal("Text_CurrentLevelPercent: +10,100%", Show("Text_CurrentLevelPercent"));
+		Assert.Equal("1010", Show("Talant_12/Text_Level"));
+		Assert.Equal("0", Show("Text_Crystal"));
+		Assert.Equal("+10,100%", Show("Text_CurrentLevelPercent"));
 		Assert.Equal(1010, ObscuredPrefs.GetInt("Talant_Lvl_12"));
 		Assert.Equal(1010, ObscuredPrefs.GetDouble("UsedCrystal_New"));
 	}
@@ -61,7 +59,7 @@ public class UpgradeTests : Play
 		string o = Run("press Talant_18 OpenPanel", "press ButtonBuy BuyTalant");
 		Assert.Contains("Talant_18/Text_Level: Max.", o);
 		Assert.Contains("Text_NextLevelPercent: Maximum.", o);
-		Assert.Equal("Text_Crystal: 0", Show("Text_Crystal"));
+		Assert.Equal("0", Show("Text_Crystal"));
 		Assert.Contains("no active object: ButtonBuy", Run("press ButtonBuy BuyTalant"));
 	}
 
@@ -88,7 +86,7 @@ public class UpgradeTests : Play
 		StartWith();
 		Assert.Contains("refused: ResetTalantsButton", Run("press ResetTalantsButton Reset"));
 		Run("press Talant_1 OpenPanel", "press ButtonBuy BuyTalant", "press ButtonBuy BuyTalant", "press ButtonBuy BuyTalant");
-		Assert.Equal("Text_Crystal: 4", Show("Text_Crystal"));
+		Assert.Equal("4", Show("Text_Crystal"));
 		Assert.Contains("Text_Crystal: 8", Run("press ResetTalantsButton Reset"));
 		Assert.Equal(0, ObscuredPrefs.GetInt("Talant_Lvl_1"));
 		Assert.Equal(1f, ObscuredPrefs.GetFloat("Talant_1_number"));
