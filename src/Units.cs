@@ -115,7 +115,9 @@ public class Units : MonoBehaviour
 	public void Buy()
 	{
 		int add = X_SelectBuy.LevelAdd;
-		double price = Cost * (Math.Pow(1.07, add) - 1) / 0.07 * (float)Game_Statistic.Talant_15_number;
+		double price = 0;
+		for (int i = 0; i < add; i++)
+			price += Cost * Math.Pow(1.07, i) * (float)Game_Statistic.Talant_15_number;
 		if (Game_Statistic.Gold < price)
 			return;
 		Game_Statistic GS = Game_Statistic.GS;

@@ -93,9 +93,12 @@ public class PlayTests : Play
 	}
 
 	[Fact]
-	public void BuyingTenUnitLevelsRaisesDamagePerSecondAndTheTwoThousandthEarnsACrystal()
+	public void BuyingUnitLevelsForTheirPriceRaisesDamagePerSecondAndTheTwoThousandthEarnsACrystal()
 	{
-		StartWith("Level_Unit_1", 11, "BuyUnits", 1995);
+		StartWith("Level_Unit_1", 11, "BuyUnits", 1994);
+		Game_Statistic.Gold = (double)Game_Statistic.GS.Unit_1.Cost;
+		Assert.Contains("Unit_1/Text_Cost: 23", Run("wait 1.1", "press Unit_1 Buy"));
+		Assert.Equal(0, (double)Game_Statistic.Gold);
 		Game_Statistic.Gold = 10000;
 		Assert.Contains("refused: Unit_3", Run("press Unit_3 Buy"));
 		string bought = Run("wait 1.1", "press x_10 Select", "press Unit_3 Buy");
