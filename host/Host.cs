@@ -1,5 +1,5 @@
 // The host: Unity's part. It registers the scene builders (Scenes.cs), sets the script execution order, starts the
-// game-server stand-in, and runs the command contract of DESIGN.md, one command a line, printing what changed.
+// game-server stand-in, and runs the command contract of the README, one command a line, printing what changed.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -70,7 +70,7 @@ public static class Host
 		return Do(() => Engine.LoadLevel(0));
 	}
 
-	/// <summary>Runs one command line (DESIGN.md) and returns every line it printed.</summary>
+	/// <summary>Runs one command line (the README's commands) and returns every line it printed.</summary>
 	public static string Run(string commandLine)
 	{
 		string[] a = commandLine.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -123,7 +123,12 @@ public static class Host
 				break;
 			case "wait": Engine.Run(f); break;
 			case "press":
-				Press(a[1], o => o.SendMessage(a[2], a.Length < 4 ? null : int.TryParse(a[3], out int n) ? n : (object)a[3]));
+				// A button calls a public method: a press that no component has public is refused.
+				Press(a[1], o =>
+				{
+					if (!o.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethods().Any(m => m.Name == a[2]))) Engine.Print("refused: " + a[1] + " " + a[2]);
+					else o.SendMessage(a[2], a.Length < 4 ? null : int.TryParse(a[3], out int n) ? n : (object)a[3]);
+				});
 				break;
 			case "hold":
 				Press(a[1], o => { o.SendMessage("OnPress"); Engine.Run(f); o.SendMessage("OnPress"); });

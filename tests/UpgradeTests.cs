@@ -177,7 +177,7 @@ public class UpgradeTests : Play
 	}
 
 	[Fact]
-	public void PurchasesStayUnpaidByDefaultAndAReplayedReceiptIsRefused()
+	public void PurchasesStayUnpaidByDefaultAndAPressOrAReplayedReceiptIsRefused()
 	{
 		Unibiller.CompletePurchases = true;
 		try
@@ -188,6 +188,7 @@ public class UpgradeTests : Play
 			PurchasableItem paid = Unibiller.AllPurchasableItems[21];
 			Unibiller.CompletePurchases = false;
 			Assert.Contains("billing: not paid", Run("press EnchantTable ShowBuyPanel", "press Coupon_2 Buy", "wait 0.2"));
+			Assert.Contains("refused: MainCamera OnSuccess", Run("press MainCamera OnSuccess"));
 			// the coupon 2 purchase is still selected: its completion replays coupon 1's receipt
 			GameObject.Find("MainCamera").SendMessage("onPurchaseCompleted", paid);
 			Run("wait 0.1");
