@@ -153,7 +153,7 @@ public static class Scenes
 		}
 		gs.Unit_1 = units[0];
 		gs.AllUnits = units.Skip(1).Select(u => u.gameObject).ToArray();
-		off.allUnits = units.ToArray();
+		off.allUnits = units.Skip(1).ToArray();
 		gs.X_Purchase = Go("X_Purchase", cam, false);
 		int[] amounts = { 1, 10, 25, 100 };
 		string[] xs = { "x1", "x_10", "x_25", "x_100" };

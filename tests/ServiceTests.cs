@@ -94,13 +94,13 @@ public class ServiceTests : Play
 	}
 
 	[Fact]
-	public void OfflineCreditNeedsOverAMinuteAwayAndACompletedLocation()
+	public void OfflineCreditNeedsOverAMinuteAwayACompletedLocationAndUnitsBesideTheHero()
 	{
 		StartWith(() =>
 		{
 			ObscuredPrefs.SetDouble("TimeOffline", Now() - 30);
 			ObscuredPrefs.SetInt("LocationComplete", 1);
-			ObscuredPrefs.SetInt("Level_Unit_2", 10);
+			ObscuredPrefs.SetInt("Level_Unit_1", 200);
 		});
 		GameObject panel = Game_Statistic.GS.GetComponent<Offline>().Panel_Offline;
 		Assert.False(panel.activeSelf);
@@ -114,6 +114,10 @@ public class ServiceTests : Play
 			Assert.Equal(gold, (double)Game_Statistic.Gold);
 			GameServer.Offset = 7200;
 			Game_Statistic.LocationComplete = 1;
+			Run("focus");
+			Assert.False(panel.activeSelf);
+			GameServer.Offset = 10800;
+			Game_Statistic.GS.AllUnits[0].GetComponent<Units>().Level = 10;
 			Run("focus");
 			Assert.True(panel.activeSelf);
 			Assert.True(Game_Statistic.Gold > gold + 1000);
