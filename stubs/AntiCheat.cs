@@ -19,8 +19,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public static ObscuredInt operator --(ObscuredInt x) { return x.v - 1; }
 		public override string ToString() { return v.ToString(); }
 		public string ToString(string f, IFormatProvider p) { return v.ToString(f, p); }
-		public override bool Equals(object o) { return o is ObscuredInt x ? x.v == v : o is int i && i == v; }
-		public override int GetHashCode() { return v.GetHashCode(); }
 	}
 
 	public struct ObscuredFloat : IFormattable
@@ -28,12 +26,8 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		float v;
 		public static implicit operator ObscuredFloat(float x) { return new ObscuredFloat { v = x }; }
 		public static implicit operator float(ObscuredFloat x) { return x.v; }
-		public static ObscuredFloat operator ++(ObscuredFloat x) { return x.v + 1; }
-		public static ObscuredFloat operator --(ObscuredFloat x) { return x.v - 1; }
 		public override string ToString() { return v.ToString(); }
 		public string ToString(string f, IFormatProvider p) { return v.ToString(f, p); }
-		public override bool Equals(object o) { return o is ObscuredFloat x ? x.v == v : o is float i && i == v; }
-		public override int GetHashCode() { return v.GetHashCode(); }
 	}
 
 	public struct ObscuredDouble : IFormattable
@@ -42,12 +36,9 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public static implicit operator ObscuredDouble(double x) { return new ObscuredDouble { v = x }; }
 		public static implicit operator double(ObscuredDouble x) { return x.v; }
 		public static ObscuredDouble operator ++(ObscuredDouble x) { return x.v + 1; }
-		public static ObscuredDouble operator --(ObscuredDouble x) { return x.v - 1; }
 		public override string ToString() { return v.ToString(); }
 		public string ToString(string f) { return v.ToString(f); }
 		public string ToString(string f, IFormatProvider p) { return v.ToString(f, p); }
-		public override bool Equals(object o) { return o is ObscuredDouble x ? x.v == v : o is double i && i == v; }
-		public override int GetHashCode() { return v.GetHashCode(); }
 	}
 
 	public struct ObscuredBool
@@ -55,9 +46,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		bool v;
 		public static implicit operator ObscuredBool(bool x) { return new ObscuredBool { v = x }; }
 		public static implicit operator bool(ObscuredBool x) { return x.v; }
-		public override string ToString() { return v.ToString(); }
-		public override bool Equals(object o) { return o is ObscuredBool x ? x.v == v : o is bool i && i == v; }
-		public override int GetHashCode() { return v.GetHashCode(); }
 	}
 
 	public struct ObscuredString
@@ -65,9 +53,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		string v;
 		public static implicit operator ObscuredString(string x) { return new ObscuredString { v = x }; }
 		public static implicit operator string(ObscuredString x) { return x.v; }
-		public override string ToString() { return v; }
-		public override bool Equals(object o) { return o is ObscuredString x ? x.v == v : o is string i && i == v; }
-		public override int GetHashCode() { return v == null ? 0 : v.GetHashCode(); }
 	}
 
 	// Prefs kept in <save folder>/prefs.txt, one "key<TAB>type<TAB>value" a line; read again when the save folder changes.
@@ -125,17 +110,15 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
 namespace CodeStage.AntiCheat.Detectors
 {
-	// Keep the callback; nothing is ever detected here.
+	// Nothing is ever detected here.
 	public static class SpeedHackDetector
 	{
-		static Action onDetected;
-		public static void StartDetection(Action callback, float interval, int maxFalsePositives) { onDetected = callback; }
+		public static void StartDetection(Action callback, float interval, int maxFalsePositives) { }
 	}
 
 	public static class InjectionDetector
 	{
-		static Action onDetected;
-		public static void StartDetection(Action callback) { onDetected = callback; }
+		public static void StartDetection(Action callback) { }
 	}
 }
 

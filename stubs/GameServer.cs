@@ -25,12 +25,6 @@ public static class GameServer
 		return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
 	}
 
-	public static void Stop()
-	{
-		listener?.Stop();
-		listener = null;
-	}
-
 	static void Serve(object l)
 	{
 		while (true)

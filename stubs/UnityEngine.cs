@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static Dictionary<Type, int> ExecutionOrder = new Dictionary<Type, int>();
 		public static int LoadedLevel;
 		public static int? PendingLevel;
-		public static float TimeNow;
 		public static Action<string> Print = Console.WriteLine;
 		public static bool QuitRequested;
 		public static event Action Quitting;
@@ -83,7 +82,6 @@ namespace UnityEngine
 		{
 			frames++;
 			Clock = frames * 0.02;
-			TimeNow = (float)Clock;
 			foreach (MonoBehaviour b in Ordered())
 				if (!b.started && b.Live)
 				{
@@ -289,8 +287,6 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -387,14 +383,12 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 	}
 
 	public class Behaviour : Component
@@ -423,8 +417,6 @@ namespace UnityEngine
 		{
 			Engine.Invokes.Add(new Engine.Pending { Owner = this, Method = methodName, Due = Engine.Clock + time });
 		}
-
-		public void CancelInvoke() { Engine.Invokes.RemoveAll(p => ReferenceEquals(p.Owner, this)); }
 
 		public void CancelInvoke(string methodName)
 		{
@@ -481,7 +473,7 @@ namespace UnityEngine
 	{
 		public float depth;
 		// Screen and world share their x and y here.
-		public Ray ScreenPointToRay(Vector3 position) { return new Ray(new Vector3(position.x, position.y, 0), new Vector3(0, 0, 1)); }
+		public Ray ScreenPointToRay(Vector3 position) { return new Ray { origin = new Vector3(position.x, position.y, 0) }; }
 	}
 
 	// The hit area: a box of this size centred on the object's position (zero: never hit).
@@ -507,7 +499,6 @@ namespace UnityEngine
 		double end = -1;
 		public bool isPlaying { get { return Engine.Clock < end; } }
 		public void Play() { end = Engine.Clock + (clip is null ? 0 : clip.length); }
-		public void Stop() { end = -1; }
 	}
 
 	public class AnimationClip : Object { }
@@ -515,22 +506,19 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
-		public bool isPlaying;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	public class Animator : Behaviour
 	{
-		public string LastState, LastTrigger;
-		public void Play(string stateName) { LastState = stateName; }
-		public void SetTrigger(string name) { LastTrigger = name; }
+		public void Play(string stateName) { }
+		public void SetTrigger(string name) { }
 	}
 
 	public class ParticleEmitter : Behaviour
 	{
-		public int Emitted;
-		public void Emit() { Emitted++; }
+		public void Emit() { }
 	}
 
 	public struct Vector2
@@ -539,7 +527,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3
@@ -549,11 +536,6 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static bool operator ==(Vector3 a, Vector3 b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
-		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-		public override bool Equals(object o) { return o is Vector3 v && v == this; }
-		public override int GetHashCode() { return (x, y, z).GetHashCode(); }
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Color
@@ -571,13 +553,11 @@ namespace UnityEngine
 		public static bool operator !=(Color x, Color y) { return !(x == y); }
 		public override bool Equals(object o) { return o is Color c && c == this; }
 		public override int GetHashCode() { return (r, g, b, a).GetHashCode(); }
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit
@@ -608,7 +588,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public struct Touch
 	{
@@ -616,7 +596,7 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input
 	{
@@ -628,14 +608,12 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return Engine.Step; } }
-		public static float time { get { return Engine.TimeNow; } }
 	}
 
 	public static class Random
 	{
-		static int s;
 		static System.Random r = new System.Random(0);
-		public static int seed { get { return s; } set { s = value; r = new System.Random(value); } }
+		public static int seed { set { r = new System.Random(value); } }
 		public static int Range(int min, int max) { return max > min ? r.Next(min, max) : min; }
 		public static float Range(float min, float max) { return min + (max - min) * (float)(r.Next(int.MaxValue) / (double)(int.MaxValue - 1)); }
 	}
@@ -646,16 +624,14 @@ namespace UnityEngine
 		public static void Log(object message) { if (Enabled) Engine.Print("" + message); }
 	}
 
-	public enum SystemLanguage { English, Russian, Unknown }
+	public enum SystemLanguage { English, Russian }
 
 	public static class Application
 	{
-		public static int loadedLevel { get { return Engine.LoadedLevel; } }
 		public static void LoadLevel(int index) { Engine.PendingLevel = index; }
 		public static void Quit() { Engine.Quit(); }
 		public static void OpenURL(string url) { Engine.Print("open URL: " + url); }
 		public static SystemLanguage systemLanguage { get { return Engine.SystemLanguage; } }
-		public static string persistentDataPath { get { return Engine.SaveFolder; } }
 	}
 
 	public static class SleepTimeout
