@@ -544,8 +544,9 @@ public class Control : MonoBehaviour
 			if (Game_Statistic.CurrentMonsterKill >= Game_Statistic.NeedMonsterKill) {
 				NGUITools.SetActive (Skull, false);
 				Game_Statistic.timerBossActive = false;
-				// If the scroll block is already off, only farm mode advances and the sound plays.
-				// Otherwise this kill unlocks the next location.
+				// While the scroll block is up, farm mode advances and the sound plays, and
+				// without farm mode CheckLevel (through LevelCheck below) lifts the block and marks
+				// the next location ready. Otherwise this kill unlocks the next location.
 				if (Game_Statistic.BlockScrollActive) {
 					if (Game_Statistic.FarmMode) {
 						GS.FarmNewLevel ();
