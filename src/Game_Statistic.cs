@@ -1467,11 +1467,11 @@ public class Game_Statistic : MonoBehaviour
         }
     }
     /// <summary>
-    /// The label for the reset cost turns red when 2 or fewer crystals remain.
+    /// The label for the reset cost turns red when fewer than 2 crystals remain.
     /// </summary>
     public void CheckTextBlessCost()
     {
-        if (NewCrystal_Value <= 2f)
+        if (NewCrystal_Value < 2f)
         {
             Text_Cost_Reset_Bless.color = Color.red;
         }

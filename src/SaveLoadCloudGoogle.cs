@@ -185,8 +185,8 @@ public class SaveLoadCloudGoogle : MonoBehaviour, OnStateLoadedListener
     // Called when the save is done
     public void OnStateSaved(bool success, int slot)
     {
-        // Runs whether or not the save succeeded, because the success flag is not checked.
-        Text_SaveDone.text = "Сохранено";
+        if (success)
+            Text_SaveDone.text = "Сохранено";
     }
 
     /// <summary>

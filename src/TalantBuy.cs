@@ -189,7 +189,7 @@ public class TalantBuy : MonoBehaviour
 				Father.Text_Upgrade_1000.color = Color.green;
 			} else {Father.Text_Upgrade_1000.color = Color.red;}
 			
-			if (Game_Statistic.NewCrystal_Value >= Game_Statistic.Talant_Cost_Slot) {
+			if (Game_Statistic.NewCrystal_Value >= Father.TotalCost) {
 				Father.Text_Open.color = Color.green;
 			} else {Father.Text_Open.color = Color.red;}
 							
@@ -416,11 +416,11 @@ public class TalantBuy : MonoBehaviour
                 // The treasure chance mirrors this value and is kept equal to it on every
                 // purchase.
                 Game_Statistic.Chanse_treasure = Game_Statistic.Talant_10_number;
-				// The "#.#" format keeps at most one decimal and prints no leading zero.
-				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#.#}", (float)Game_Statistic.Talant_10_number) + "%");
+				// The "0.#" format keeps at most one decimal and always prints the whole part.
+				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:0.#}", (float)Game_Statistic.Talant_10_number) + "%");
     			if (Father.Level != Father.MaximumLevel)
     			{
-					Father.Text_NextLevelPercent.text = ("+" + string.Format("{0:#.#}", (Convert.ToSingle(Game_Statistic.Talant_10_number) + 0.2f)) + "%");
+					Father.Text_NextLevelPercent.text = ("+" + string.Format("{0:0.#}", (Convert.ToSingle(Game_Statistic.Talant_10_number) + 0.2f)) + "%");
     			}
 				else
 				{

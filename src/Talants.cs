@@ -311,8 +311,8 @@ public class Talants : MonoBehaviour
 				break;
 			case 10:
 				this.TotalCost = num + 1;
-				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#.#}", (float)Game_Statistic.Talant_10_number) + "%";
-				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#.#}", Game_Statistic.Talant_10_number + 0.2f) + "%";
+				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:0.#}", (float)Game_Statistic.Talant_10_number) + "%";
+				this.Text_NextLevelPercent.text = "+" + string.Format("{0:0.#}", Game_Statistic.Talant_10_number + 0.2f) + "%";
 				break;
 			case 11:
 				this.TotalCost = num + 1;
