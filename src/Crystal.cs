@@ -159,13 +159,6 @@ public class Crystal : MonoBehaviour
             Unibiller.Initialise(null);
             init = true;
         }
-
-        // The handlers are added on every Awake and removed in OnDisable. OnEnable adds nothing
-        // back, so a disabled and then re-enabled instance gets no biller callbacks.
-        Unibiller.onBillerReady += onInitialised;
-        Unibiller.onPurchaseComplete += onPurchaseCompleted;
-        Unibiller.onPurchaseCancelled += onPurchaseCancelled;
-        Unibiller.onPurchaseFailed += onPurchaseFailed;
     }
     /// <summary>
     /// Waits 0.1 s after a possible first initialisation before buying. MakePurchase reads the
@@ -651,9 +644,16 @@ public class Crystal : MonoBehaviour
         BuyDouble = false;
         buy_coupon_count = buy_bless_count = buy_crystal_count = 0;
     }
+    /// <summary>
+    /// The handlers are added on every enable and removed in OnDisable, so a disabled and then
+    /// re-enabled instance gets the biller callbacks again.
+    /// </summary>
     public void OnEnable()
     {
-
+        Unibiller.onBillerReady += onInitialised;
+        Unibiller.onPurchaseComplete += onPurchaseCompleted;
+        Unibiller.onPurchaseCancelled += onPurchaseCancelled;
+        Unibiller.onPurchaseFailed += onPurchaseFailed;
     }
     /// <summary>
     /// Unsubscribes so a disabled or destroyed instance no longer gets purchase callbacks.

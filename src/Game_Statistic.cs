@@ -1568,6 +1568,7 @@ public class Game_Statistic : MonoBehaviour
             ObscuredPrefs.SetDouble("Earned_Crystal_New", 0);
             ObscuredPrefs.SetInt("LocationComplete", 0);
             ObscuredPrefs.SetInt("CurrentLocation", 1);
+            ObscuredPrefs.SetInt("Talant_Cost_Slot", 1);
             ObscuredPrefs.SetInt("TotalRestart", TotalRestart);
             ObscuredPrefs.SetInt("BuyUnits", 0);
             ObscuredPrefs.SetDouble("CritDamage", 10);

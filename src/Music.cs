@@ -20,7 +20,7 @@ public class Music : MonoBehaviour {
 				if(LastMusic != null)
 					LastMusic = Playnow;
 				Playnow = Music_[UnityEngine.Random.Range(0,Music_.Length)];
-				while(Playnow == LastMusic)
+				while(Playnow == LastMusic && Music_.Length > 1)
 					Playnow = Music_[UnityEngine.Random.Range(0,Music_.Length)];
 				audio.clip = Playnow;
 				audio.Play();

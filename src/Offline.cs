@@ -26,8 +26,8 @@ public class Offline : MonoBehaviour {
 	void Start(){
 		if (ObscuredPrefs.HasKey ("TimeOffline")) {
 			TimeOffline = ObscuredPrefs.GetDouble ("TimeOffline");
-			StartCoroutine (TimeSaver ());
 		} 
+		StartCoroutine (TimeSaver ());
 		Check ();
 		Invoke ("disable_firstcheck", 5f);
 	}

@@ -448,9 +448,10 @@ public class SkillUse : MonoBehaviour
 		
 		Skill_1_Hit.animation.Stop();
 		NGUITools.SetActive(Skill_1_Hit, false);
-		// Clears the boost tag, including a still-armed 8 if skill 8 was pressed during this
-		// skill.
-		Game_Statistic.Skill_8_Effect = 0;
+		// Clears the boost tag; a still-armed 8 (skill 8 pressed during this skill) stays for the
+		// next skill to take.
+		if(Game_Statistic.Skill_8_Effect != 8)
+			Game_Statistic.Skill_8_Effect = 0;
 		
 		// Zero in the stored timer marks the skill as not running for the next load.
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_1", 0f);
@@ -473,7 +474,8 @@ public class SkillUse : MonoBehaviour
 		BackIcon.color = Game_Statistic.defaultgraySkillBack;
 		
 		Game_Statistic.Skill_Active_2 = false;
-		Game_Statistic.Skill_8_Effect = 0;
+		if(Game_Statistic.Skill_8_Effect != 8)
+			Game_Statistic.Skill_8_Effect = 0;
 		
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_2", 0f);
 	}
@@ -486,7 +488,8 @@ public class SkillUse : MonoBehaviour
 		BackIcon.color = Game_Statistic.defaultgraySkillBack;
 		
 		Game_Statistic.Skill_Active_3 = false;
-		Game_Statistic.Skill_8_Effect = 0;
+		if(Game_Statistic.Skill_8_Effect != 8)
+			Game_Statistic.Skill_8_Effect = 0;
 		
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_3", 0f);
 	}
@@ -499,7 +502,8 @@ public class SkillUse : MonoBehaviour
 		BackIcon.color = Game_Statistic.defaultgraySkillBack;
 		
 		Game_Statistic.Skill_Active_4 = false;
-		Game_Statistic.Skill_8_Effect = 0;
+		if(Game_Statistic.Skill_8_Effect != 8)
+			Game_Statistic.Skill_8_Effect = 0;
 		
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_4", 0f);
 	}
@@ -511,7 +515,8 @@ public class SkillUse : MonoBehaviour
 		BackIcon.color = Game_Statistic.defaultgraySkillBack;
 		
 		Game_Statistic.Skill_Active_5 = false;
-		Game_Statistic.Skill_8_Effect = 0;
+		if(Game_Statistic.Skill_8_Effect != 8)
+			Game_Statistic.Skill_8_Effect = 0;
 		
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_5", 0f);
 	}
@@ -522,7 +527,8 @@ public class SkillUse : MonoBehaviour
 		BackIcon.color = Game_Statistic.defaultgraySkillBack;
 		
 		Game_Statistic.Skill_Active_6 = false;
-		Game_Statistic.Skill_8_Effect = 0;
+		if(Game_Statistic.Skill_8_Effect != 8)
+			Game_Statistic.Skill_8_Effect = 0;
 		
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_6", 0f);
 	}
@@ -537,7 +543,8 @@ public class SkillUse : MonoBehaviour
 		BackIcon.color = Game_Statistic.defaultgraySkillBack;
 		
 		Game_Statistic.Skill_Active_7 = false;
-		Game_Statistic.Skill_8_Effect = 0;
+		if(Game_Statistic.Skill_8_Effect != 8)
+			Game_Statistic.Skill_8_Effect = 0;
 		
 		ObscuredPrefs.SetFloat("Current_Timer_Skill_7", 0f);
 	} 

@@ -91,6 +91,18 @@ public class ServiceTests : Play
 		Assert.InRange((float)Game_Statistic.Current_Timer_Skill_1, -3100, -3000);
 		Run("wait 5");
 		Assert.False(Game_Statistic.GS.GetComponent<Offline>().Panel_Offline.activeSelf);
+		// a first run has no stamp: its play time, kept every 30 s, is not credited as time away
+		StartWith(() => ObscuredPrefs.DeleteKey("TimeOffline"));
+		try
+		{
+			GameServer.Offset = 3600;
+			Run("wait 31", "focus");
+			Assert.False(Game_Statistic.GS.GetComponent<Offline>().Panel_Offline.activeSelf);
+		}
+		finally
+		{
+			GameServer.Offset = 0;
+		}
 	}
 
 	[Fact]
@@ -235,6 +247,11 @@ public class ServiceTests : Play
 			last = music.clip.name;
 			Run("wait 120");
 		}
+		Start();
+		music = GameObject.Find("Music").GetComponent<AudioSource>();
+		music.GetComponent<Music>().Music_ = new[] { music.clip };
+		Assert.True(System.Threading.Tasks.Task.Run(() => Run("wait 130")).Wait(20000));
+		Assert.True(music.isPlaying);
 	}
 
 	[Fact]

@@ -23,8 +23,9 @@ public class UpgradeTests : Play
 	public void SkillEightBoostIsTakenByTheNextSkillWhichStartsItsReload()
 	{
 		StartWith();
-		Run("press Tab_2 PressTab");
-		Assert.DoesNotContain("Skill_8/TextTime", Run("press Skill_8 UseSkill_8", "wait 1"));
+		Run("press Tab_2 PressTab", "press Skill_4 UseSkill_4");
+		// skill 4 ends while the boost is armed; the boost waits for the next skill
+		Assert.DoesNotContain("Skill_8/TextTime", Run("press Skill_8 UseSkill_8", "wait 31"));
 		Assert.Contains("Text_Damage_Click: Click damage: 6", Run("press Skill_7 UseSkill_7"));
 		Assert.Contains("Skill_8/TextTime: 59:58", Run("wait 1"));
 		Assert.Contains("refused: Skill_8", Run("press Skill_8 UseSkill_8"));
@@ -97,7 +98,7 @@ public class UpgradeTests : Play
 	[Fact]
 	public void RestartIsRefusedUntilACrystalIsEarnedThenPaysItAndResetsTheRun()
 	{
-		StartWith("BuyUnits", 1999);
+		StartWith("BuyUnits", 1999, "Talant_Cost_Slot", 4);
 		Assert.DoesNotContain("scene 3", Run("press MainCamera Restart"));
 		Game_Statistic.Gold = 100;
 		Assert.Contains("Restart_text_crystal: 1 crystals", Run("wait 1.1", "press Unit_1 Buy"));
@@ -107,6 +108,7 @@ public class UpgradeTests : Play
 		Assert.Equal(1, ObscuredPrefs.GetInt("TotalRestart"));
 		Assert.Equal(0, (double)Game_Statistic.Gold);
 		Assert.Equal(0, ObscuredPrefs.GetInt("Level_Unit_1"));
+		Assert.Equal(1, (int)Game_Statistic.Talant_Cost_Slot);
 		Assert.False(ObscuredPrefs.GetBool("CanRestart"));
 	}
 
@@ -165,6 +167,8 @@ public class UpgradeTests : Play
 		try
 		{
 			StartWith();
+			Crystal.Cr.enabled = false;
+			Crystal.Cr.enabled = true;
 			Run("press Open_Panel_BuyCrystal OpenPanel");
 			string o = Run("press Button_buy_1 Buy", "wait 0.2");
 			Assert.Contains("billing: paid", o);
