@@ -247,6 +247,7 @@ public class ServiceTests : Play
 			last = music.clip.name;
 			Run("wait 120");
 		}
+		// a single clip plays again after it ends
 		Start();
 		music = GameObject.Find("Music").GetComponent<AudioSource>();
 		music.GetComponent<Music>().Music_ = new[] { music.clip };

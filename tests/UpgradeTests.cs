@@ -167,6 +167,7 @@ public class UpgradeTests : Play
 		try
 		{
 			StartWith();
+			// the shop switched off and on again still hears the biller
 			Crystal.Cr.enabled = false;
 			Crystal.Cr.enabled = true;
 			Run("press Open_Panel_BuyCrystal OpenPanel");
