@@ -234,7 +234,7 @@ public class ServiceTests : Play
 	}
 
 	[Fact]
-	public void MusicPlaysRandomTracksWithoutRepeatsWhileMusicIsOn()
+	public async System.Threading.Tasks.Task MusicPlaysRandomTracksWithoutRepeatsWhileMusicIsOn()
 	{
 		Start();
 		AudioSource music = GameObject.Find("Music").GetComponent<AudioSource>();
@@ -251,7 +251,7 @@ public class ServiceTests : Play
 		Start();
 		music = GameObject.Find("Music").GetComponent<AudioSource>();
 		music.GetComponent<Music>().Music_ = new[] { music.clip };
-		Assert.True(System.Threading.Tasks.Task.Run(() => Run("wait 130")).Wait(20000));
+		await System.Threading.Tasks.Task.Run(() => Run("wait 130")).WaitAsync(TimeSpan.FromSeconds(20));
 		Assert.True(music.isPlaying);
 	}
 
