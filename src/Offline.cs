@@ -11,7 +11,7 @@ using System.Collections;
 public class Offline : MonoBehaviour {
 
 	
-	public CodeStage.AntiCheat.ObscuredTypes.ObscuredBool firstcheck = true;
+	public ObscuredBool firstcheck = true;
 	public Camera ParticleCamera;
 	public string urlCheckTime;
 	public static ObscuredDouble TimeOffline;
