@@ -120,7 +120,7 @@ public class Control : MonoBehaviour
 						if (hit.collider.gameObject == Button) {
 							// A tap counts only while no panel is open and the per-second budget
 							// is not used up.
-							if (Game_Statistic.OpenPanel == null && (int)checkClick > 0) {
+							if (Game_Statistic.OpenPanel == null && checkClick > 0) {
 								checkClick--;
 								ClickButton (true);
 							}
@@ -136,7 +136,7 @@ public class Control : MonoBehaviour
 		if (Enemy != null && En.CurrentHP > 0) {
 			// Damage over time scales with frame time. For example, 100 Dps with a 1.5 idle bonus
 			// and a 2 combo over a 0.02 s step removes 100*1.5*2*0.02 = 6 HP.
-			En.CurrentHP -= (Game_Statistic.Dps * (float)Game_Statistic.Talant_11_BonusDPSIdle * Game_Statistic.Combo_value_total) * Time.deltaTime;
+			En.CurrentHP -= (Game_Statistic.Dps * Game_Statistic.Talant_11_BonusDPSIdle * Game_Statistic.Combo_value_total) * Time.deltaTime;
 				
 			if (Localization.language == "Russian") {
 				Text_EnemyHp.text = "" + string.Format ("{0:#,###0}", DoubleToText.CheckNumber (Math.Ceiling (En.CurrentHP))) + " ОЖ";
@@ -280,28 +280,28 @@ public class Control : MonoBehaviour
 
 			// The crit chance is the base chance plus the skill bonus plus the enchant bonus for
 			// the current weapon level, compared against a roll from 0 to 100.
-			if (chance < Game_Statistic.ChanceCrit + (int)Game_Statistic.Skill_3_Effect + (int)Enchante_Table.Et.Table_Bonus_Critical [(int)Enchante_Table.Enchant_Level_Weapon]) {
-				En.CurrentHP -= Game_Statistic.TotalClickDamage * ((double) Game_Statistic.CritDamage * Game_Statistic.Talant_16_number);
+			if (chance < Game_Statistic.ChanceCrit + Game_Statistic.Skill_3_Effect + Enchante_Table.Et.Table_Bonus_Critical [Enchante_Table.Enchant_Level_Weapon]) {
+				En.CurrentHP -= Game_Statistic.TotalClickDamage * (Game_Statistic.CritDamage * Game_Statistic.Talant_16_number);
 				// click is true for real touches, so the effect appears at the raycast point.
 				// Otherwise it appears on the enemy.
 				if (click) {
-					CritPref [(int)CritChanceNumber].transform.position = hit.point;
+					CritPref [CritChanceNumber].transform.position = hit.point;
 				} else {
-					CritPref [(int)CritChanceNumber].transform.position = En.transform.position;
+					CritPref [CritChanceNumber].transform.position = En.transform.position;
 				}
 				if (Audio.Sound) {
-					CritPref [(int)CritChanceNumber].audio.Play ();
+					CritPref [CritChanceNumber].audio.Play ();
 				}
 				if (Settings.Switch_Critical) {
-					CritPref [(int)CritChanceNumber].particleEmitter.Emit ();
+					CritPref [CritChanceNumber].particleEmitter.Emit ();
 				}
 
 				if (click) {
-					Hit [(int)HitNumber].transform.position = hit.point;
+					Hit [HitNumber].transform.position = hit.point;
 				} else {
-					Hit [(int)HitNumber].transform.position = En.transform.position;
+					Hit [HitNumber].transform.position = En.transform.position;
 				}
-				Hit [(int)HitNumber].animation.Play ();
+				Hit [HitNumber].animation.Play ();
 				// Hit effects come from a ring of 10 pooled objects. Crit effects use a ring of 5,
 				// and buy effects use a ring of 10. The arrays must be at least that long.
 				if (HitNumber < 9) {
@@ -319,15 +319,15 @@ public class Control : MonoBehaviour
 
 			} else {
 				if (click) {
-					Hit [(int)HitNumber].transform.position = hit.point;
+					Hit [HitNumber].transform.position = hit.point;
 				} else {
-					Hit [(int)HitNumber].transform.position = En.transform.position;
+					Hit [HitNumber].transform.position = En.transform.position;
 				}
-				Hit [(int)HitNumber].animation.Play ();
+				Hit [HitNumber].animation.Play ();
 				if (Audio.Sound) {
-					Hit [(int)HitNumber].audio.pitch = UnityEngine.Random.Range (.85f, 1.15f);
-					Hit [(int)HitNumber].audio.time = .1f;
-					Hit [(int)HitNumber].audio.Play ();
+					Hit [HitNumber].audio.pitch = UnityEngine.Random.Range (.85f, 1.15f);
+					Hit [HitNumber].audio.time = .1f;
+					Hit [HitNumber].audio.Play ();
 				}
 
 				if (HitNumber < 9) {
@@ -360,23 +360,23 @@ public class Control : MonoBehaviour
 			if (Game_Statistic.Skill_Active_5) {
 				if (!En.Treasure) {
 					if (En.Boss) {
-						if ((int)Game_Statistic.Skill_8_Effect == 5) {
-							giveMoneySkill = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * (int)Game_Statistic.Skill_4_Effect * .002f * Game_Statistic.Talant_25_number;
+						if (Game_Statistic.Skill_8_Effect == 5) {
+							giveMoneySkill = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * Game_Statistic.Skill_4_Effect * .002f * Game_Statistic.Talant_25_number;
 						} else {
-							giveMoneySkill = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * (int)Game_Statistic.Skill_4_Effect * .001f * Game_Statistic.Talant_25_number;
+							giveMoneySkill = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * Game_Statistic.Skill_4_Effect * .001f * Game_Statistic.Talant_25_number;
 						}
 					} else {
-						if ((int)Game_Statistic.Skill_8_Effect == 5) {
-							giveMoneySkill = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * (int)Game_Statistic.Skill_4_Effect * .02f * Game_Statistic.Talant_25_number;
+						if (Game_Statistic.Skill_8_Effect == 5) {
+							giveMoneySkill = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * Game_Statistic.Skill_4_Effect * .02f * Game_Statistic.Talant_25_number;
 						} else {
-							giveMoneySkill = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * (int)Game_Statistic.Skill_4_Effect * .01f * Game_Statistic.Talant_25_number;
+							giveMoneySkill = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * Game_Statistic.Skill_4_Effect * .01f * Game_Statistic.Talant_25_number;
 						}
 					}
 				} else {
-					if ((int)Game_Statistic.Skill_8_Effect == 5) {
-						giveMoneySkill = (En.Money * (9.5f * Game_Statistic.Talant_5_number)) * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * (int)Game_Statistic.Skill_4_Effect * .02f * Game_Statistic.Talant_25_number;
+					if (Game_Statistic.Skill_8_Effect == 5) {
+						giveMoneySkill = (En.Money * (9.5f * Game_Statistic.Talant_5_number)) * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * Game_Statistic.Skill_4_Effect * .02f * Game_Statistic.Talant_25_number;
 					} else {
-						giveMoneySkill = (En.Money * (9.5f * Game_Statistic.Talant_5_number)) * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * (int)Game_Statistic.Skill_4_Effect * .01f * Game_Statistic.Talant_25_number;
+						giveMoneySkill = (En.Money * (9.5f * Game_Statistic.Talant_5_number)) * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * Game_Statistic.Skill_4_Effect * .01f * Game_Statistic.Talant_25_number;
 					}
 				}
 				Game_Statistic.Gold += giveMoneySkill;
@@ -431,10 +431,10 @@ public class Control : MonoBehaviour
 			if (!En.Treasure) {
 				// The gold is only calculated here. It is added to the total later, in
 				// AddGoldForKill.
-				giveMoney = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * x * (int)Game_Statistic.Skill_4_Effect * EnchantValue * (int)Game_Statistic.AllDouble;
+				giveMoney = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * x * Game_Statistic.Skill_4_Effect * EnchantValue * Game_Statistic.AllDouble;
 
 			} else {
-				giveMoney = (En.Money * (9.5f * Game_Statistic.Talant_5_number)) * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * x * (int)Game_Statistic.Skill_4_Effect * EnchantValue * (int)Game_Statistic.AllDouble;
+				giveMoney = (En.Money * (9.5f * Game_Statistic.Talant_5_number)) * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * x * Game_Statistic.Skill_4_Effect * EnchantValue * Game_Statistic.AllDouble;
 
 			}
 
@@ -478,7 +478,7 @@ public class Control : MonoBehaviour
 				// cleared. A per-location flag in prefs records this.
 				if (Game_Statistic.CurrentLocation >= 100) {
 					if (!ObscuredPrefs.GetBool ("Boss_Kill_lvl_" + Game_Statistic.CurrentLocation, false)) {
-						Game_Statistic.Earned_Crystal += (int)En.RewardBoss;
+						Game_Statistic.Earned_Crystal += En.RewardBoss;
 						Game_Statistic.NumberOfBoss++;
 						ObscuredPrefs.SetInt ("NumberOfBoss", Game_Statistic.NumberOfBoss);
 						ObscuredPrefs.SetDouble ("Earned_Crystal_New", Game_Statistic.Earned_Crystal);
@@ -522,10 +522,10 @@ public class Control : MonoBehaviour
 
 	public void EffectBuy ()
 	{
-		BuyPref [(int)BuyNumber].transform.position = hit.point;
-		BuyPref [(int)BuyNumber].particleEmitter.Emit ();
+		BuyPref [BuyNumber].transform.position = hit.point;
+		BuyPref [BuyNumber].particleEmitter.Emit ();
 		if (Audio.Sound) {
-			BuyPref [(int)BuyNumber].audio.Play ();
+			BuyPref [BuyNumber].audio.Play ();
 		}
 		if (BuyNumber < 9) {
 			BuyNumber++;
@@ -679,10 +679,10 @@ public class Control : MonoBehaviour
 		EnchantValue /= 100;
 		EnchantValue++;
 
-		giveMoneyVideo = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * (int)Game_Statistic.Skill_4_Effect * EnchantValue * (int)Game_Statistic.AllDouble;
+		giveMoneyVideo = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * Game_Statistic.Skill_4_Effect * EnchantValue * Game_Statistic.AllDouble;
 		// Bosses pay one tenth of the normal video reward.
 		if (En.Boss) {
-			giveMoneyVideo = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * (int)Game_Statistic.Skill_4_Effect * EnchantValue * (int)Game_Statistic.AllDouble / 10;
+			giveMoneyVideo = En.Money * Game_Statistic.UpgradeMoney * Game_Statistic.Talant_1_number * Game_Statistic.Talant4_BonusGoldIdle * Game_Statistic.Skill_4_Effect * EnchantValue * Game_Statistic.AllDouble / 10;
 		}
 
 	}

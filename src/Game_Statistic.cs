@@ -381,7 +381,7 @@ public class Game_Statistic : MonoBehaviour
         }
         else
         {
-            NewCrystal_Value = (double)System.Math.Round(ObscuredPrefs.GetDouble("NewCrystal_Value"));
+            NewCrystal_Value = System.Math.Round(ObscuredPrefs.GetDouble("NewCrystal_Value"));
         }
         // Both writes run on every Awake. That is harmless once migrated, because the value was
         // just read from the same key and rounded again.
@@ -495,8 +495,8 @@ public class Game_Statistic : MonoBehaviour
         Enchante_Table.Enchant_Level_Weapon = ObscuredPrefs.GetInt("Enchant_Level_Weapon",0);
         Enchante_Table.Enchant_Level_Weapon_Copy = ObscuredPrefs.GetInt("Enchant_Level_Weapon_Copy", 0);
         // The shown crit chance is the upgrade chance plus the enchant table bonus for the weapon
-        // level, truncated to an int. The crit damage is shown multiplied by talent 16.
-        Stat_ChanceCrit.text = (double)ChanceCrit + (int)et.Table_Bonus_Critical[(int)Enchante_Table.Enchant_Level_Weapon] + "%";
+        // level. The crit damage is shown multiplied by talent 16.
+        Stat_ChanceCrit.text = ChanceCrit + et.Table_Bonus_Critical[Enchante_Table.Enchant_Level_Weapon] + "%";
         Stat_CritDamage.text = "x" + string.Format("{0:#,##0}", (CritDamage * Talant_16_number));
         Stat_MaxLevel.text = "" + string.Format("{0:#,###0}", MaxLevel);
         Stat_Restart.text = "" + string.Format("{0:#,###0}", TotalRestart);
@@ -525,7 +525,7 @@ public class Game_Statistic : MonoBehaviour
         // 12 to 24. Its buy button is replaced by a check mark.
         if(MultiPack)
         {
-            Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
             fingerTouch = 2;
             DefaultCheckClick = 24;
             NGUITools.SetActive(GetComponent<Crystal>().Check_MultiPack, true);
@@ -978,13 +978,13 @@ public class Game_Statistic : MonoBehaviour
         //статистика
         if (TabStatPanel.tabIsOpen)
         {
-            S_Clicks = (int)Clicks;
+            S_Clicks = Clicks;
             Stat_Clicks.text = String.Format("{0:#,###0}", S_Clicks);
-            S_MonsterKills = (int)MonsterKills;
+            S_MonsterKills = MonsterKills;
             Stat_MonsterKills.text = String.Format("{0:#,###0}", S_MonsterKills);
-            S_BossKilled = (int)BossKilled;
+            S_BossKilled = BossKilled;
             Stat_BossKilled.text = String.Format("{0:#,###0}", S_BossKilled);
-            S_TreasureChest = (int)TreasureChestKills;
+            S_TreasureChest = TreasureChestKills;
             Stat_TreasureChest.text = String.Format("{0:#,###0}", S_TreasureChest);
         }
 
@@ -1125,7 +1125,7 @@ public class Game_Statistic : MonoBehaviour
             // click damage.
             if (Timer_idle_combo == true)
             {
-                Dps_CopyForText = System.Math.Ceiling((double)Dps * Combo_value_total);
+                Dps_CopyForText = System.Math.Ceiling(Dps * Combo_value_total);
                 if (Localization.language == "Russian")
                 {
                     Text_Dps.text = "Дпс: " + DoubleToText.CheckNumber(Dps_CopyForText) + " (Комбо)";
@@ -1172,7 +1172,7 @@ public class Game_Statistic : MonoBehaviour
         // Dps_CopyForText 1000 and PercentClickDamage 0.02, that becomes 71. Dps_CopyForText is
         // the value from the last DPS recompute, so DPS must be recomputed before this line for
         // the percentage part to be current.
-        Damage = System.Math.Ceiling(((double)Unit_1.GetComponent<Units>().Dps * (int)(Unit_1.GetComponent<Units>().Level) + (double)BasicClickDamage) * (double)AchBonusDps * (double)UpgradeClickDamage * (double)UpgradeDPSForAll + Dps_CopyForText * (double)PercentClickDamage);
+        Damage = System.Math.Ceiling((Unit_1.GetComponent<Units>().Dps * Unit_1.GetComponent<Units>().Level + BasicClickDamage) * AchBonusDps * UpgradeClickDamage * UpgradeDPSForAll + Dps_CopyForText * PercentClickDamage);
         LightClickDamageCheck();
     }
     public void LightClickDamageCheck()
@@ -1181,10 +1181,10 @@ public class Game_Statistic : MonoBehaviour
         // into a multiplier. For example, 25 becomes 1.25. The click damage is then multiplied by
         // talent 2, skill 7, the combo value, this multiplier and AllDouble, and rounded up.
         // AllDouble is 2 only with MultiDouble.
-        double i = Convert.ToDouble((int)et.Table_Bonus_Damage[(int)Enchante_Table.Enchant_Level_Weapon]);
+        double i = Convert.ToDouble(et.Table_Bonus_Damage[Enchante_Table.Enchant_Level_Weapon]);
         i = i / 100;
         i = i + 1;
-        TotalClickDamage = (System.Math.Ceiling(Damage * Talant_2_number * (int)Skill_7_Effect * Combo_value_total * i * (int)AllDouble));
+        TotalClickDamage = (System.Math.Ceiling(Damage * Talant_2_number * Skill_7_Effect * Combo_value_total * i * AllDouble));
         if (Localization.language == "Russian")
         {
             Unit_1.GetComponent<Units>().TextUnit_Dps.text = "Урон: " + DoubleToText.CheckNumber(Damage);
@@ -1277,15 +1277,15 @@ public class Game_Statistic : MonoBehaviour
         {
             if (!arrow)
             {
-                Loc_Scene[0].GetComponent<Location>().NumberLoc = (int)CurrentLocation - 2;
-                Loc_Scene[1].GetComponent<Location>().NumberLoc = (int)CurrentLocation - 1;
+                Loc_Scene[0].GetComponent<Location>().NumberLoc = CurrentLocation - 2;
+                Loc_Scene[1].GetComponent<Location>().NumberLoc = CurrentLocation - 1;
                 Loc_Scene[2].GetComponent<Location>().NumberLoc = CurrentLocation;
-                Loc_Scene[3].GetComponent<Location>().NumberLoc = (int)CurrentLocation + 1;
-                Loc_Scene[4].GetComponent<Location>().NumberLoc = (int)CurrentLocation + 2;
+                Loc_Scene[3].GetComponent<Location>().NumberLoc = CurrentLocation + 1;
+                Loc_Scene[4].GetComponent<Location>().NumberLoc = CurrentLocation + 2;
             }
             // Only levels up to LocationComplete + 1 are reachable. When slot 3 is already past
             // that, slot 4 is hidden.
-            if (Loc_Scene[3].GetComponent<Location>().NumberLoc > (int)LocationComplete + 1)
+            if (Loc_Scene[3].GetComponent<Location>().NumberLoc > LocationComplete + 1)
             {
                 NGUITools.SetActive(Loc_Scene[4], false);
             }
@@ -1296,22 +1296,22 @@ public class Game_Statistic : MonoBehaviour
             }
             // Near level 1 the slots that would show level 0 or below are hidden. When slot 2
             // shows 1, slots 0 and 1 are hidden. When it shows 2, only slot 0 is hidden.
-            if ((int)Loc_Scene[2].GetComponent<Location>().NumberLoc == 1)
+            if (Loc_Scene[2].GetComponent<Location>().NumberLoc == 1)
             {
                 NGUITools.SetActive(Loc_Scene[0], false);
                 NGUITools.SetActive(Loc_Scene[1], false);
             }
-            else if ((int)Loc_Scene[2].GetComponent<Location>().NumberLoc == 2)
+            else if (Loc_Scene[2].GetComponent<Location>().NumberLoc == 2)
             {
                 NGUITools.SetActive(Loc_Scene[1], true);
                 NGUITools.SetActive(Loc_Scene[0], false);
             }
-            else if ((int)Loc_Scene[2].GetComponent<Location>().NumberLoc == 3)
+            else if (Loc_Scene[2].GetComponent<Location>().NumberLoc == 3)
             {
                 NGUITools.SetActive(Loc_Scene[1], true);
                 NGUITools.SetActive(Loc_Scene[0], true);
             }
-            else if ((int)Loc_Scene[2].GetComponent<Location>().NumberLoc == 4)
+            else if (Loc_Scene[2].GetComponent<Location>().NumberLoc == 4)
             {
                 NGUITools.SetActive(Loc_Scene[0], true);
             }
@@ -1328,7 +1328,7 @@ public class Game_Statistic : MonoBehaviour
         {
             Loc.GetComponent<Location>().Text_Level.text = "" + Loc.GetComponent<Location>().NumberLoc;
             // Every fifth level is a boss level and is labelled in red.
-            if ((int)Loc.GetComponent<Location>().NumberLoc % 5 == 0)
+            if (Loc.GetComponent<Location>().NumberLoc % 5 == 0)
             {
                 Loc.GetComponent<Location>().Text_Level.color = Color.red;
             }
@@ -1342,7 +1342,7 @@ public class Game_Statistic : MonoBehaviour
             // The scroll block sits on the slot showing LocationComplete + 2, the first level not
             // yet unlocked. It stays visible until the current level's kill quota is met or
             // ReadyToNextLoc is set, and then that slot's number is hidden.
-            if ((int)Loc.GetComponent<Location>().NumberLoc == (int)LocationComplete + 2)
+            if (Loc.GetComponent<Location>().NumberLoc == LocationComplete + 2)
             {
                 BLock_LocScroll.transform.parent = Loc.transform;
                 BLock_LocScroll.transform.localPosition = new Vector3(0, 0, 0);
@@ -1350,7 +1350,7 @@ public class Game_Statistic : MonoBehaviour
         }
         if (BLock_LocScroll.transform.parent == Loc_Scene[3].transform)
         {
-            if ((int)Loc_Scene[3].GetComponent<Location>().NumberLoc == (int)LocationComplete + 2 && (int)CurrentMonsterKill != (int)NeedMonsterKill && !ReadyToNextLoc)
+            if (Loc_Scene[3].GetComponent<Location>().NumberLoc == LocationComplete + 2 && CurrentMonsterKill != NeedMonsterKill && !ReadyToNextLoc)
             {
                 NGUITools.SetActive(BLock_LocScroll, true);
                 BlockScrollActive = true;
@@ -1359,7 +1359,7 @@ public class Game_Statistic : MonoBehaviour
         }
         else if (BLock_LocScroll.transform.parent == Loc_Scene[4].transform)
         {
-            if ((int)Loc_Scene[4].GetComponent<Location>().NumberLoc == (int)LocationComplete + 2 && (int)CurrentMonsterKill != (int)NeedMonsterKill)
+            if (Loc_Scene[4].GetComponent<Location>().NumberLoc == LocationComplete + 2 && CurrentMonsterKill != NeedMonsterKill)
             {
                 if (!ReadyToNextLoc)
                 {
@@ -1426,7 +1426,7 @@ public class Game_Statistic : MonoBehaviour
     {
         // The strip moves right only while slot 3 is still within the reachable range, at most
         // LocationComplete + 1.
-        if (Loc_Scene[3].GetComponent<Location>().NumberLoc <= (int)LocationComplete + 1)
+        if (Loc_Scene[3].GetComponent<Location>().NumberLoc <= LocationComplete + 1)
         {
             foreach (var Loc in Loc_Scene)
             {

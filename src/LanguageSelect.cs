@@ -8,7 +8,7 @@ public class LanguageSelect : MonoBehaviour
         Game_Statistic.Camera.GetComponent<Control>().LevelLocation.text = Game_Statistic.CurrentLocation + " ур.";
         Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().AllUnits[1]);
         Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().Unit_1.gameObject);
-        double CopyCrys = (double)Game_Statistic.Earned_Crystal;
+        double CopyCrys = Game_Statistic.Earned_Crystal;
         if (Localization.language == "Russian")
             Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", CopyCrys) + " кристаллов";
         else
@@ -22,7 +22,7 @@ public class LanguageSelect : MonoBehaviour
         Game_Statistic.Camera.GetComponent<Control>().LevelLocation.text = Game_Statistic.CurrentLocation + " lvl.";
         Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().AllUnits[1]);
         Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().Unit_1.gameObject);
-        double CopyCrys = (double)Game_Statistic.Earned_Crystal;
+        double CopyCrys = Game_Statistic.Earned_Crystal;
         if (Localization.language == "Russian")
             Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", CopyCrys) + " кристаллов";
         else

@@ -35,14 +35,14 @@ public class MoneyFall : MonoBehaviour {
 	public void DestroyMoney()
 	{
 		if(Settings.Switch_GoldText){
-			money = DoubleToText.CheckNumber(System.Math.Round(CTR.giveMoney / (int)Number));
+			money = DoubleToText.CheckNumber(System.Math.Round(CTR.giveMoney / Number));
 			foreach (Transform trans in this.transform) {
-				CTR.TextMoney[(int)Control.TextMoneyNumber].GetComponent<UILabel>().text = money;
-				CTR.Text_MoneyRoot[(int)Control.TextMoneyNumber].transform.parent = trans.transform;
-				CTR.Text_MoneyRoot[(int)Control.TextMoneyNumber].transform.localPosition = Vector3.zero;
-				CTR.TextMoney[(int)Control.TextMoneyNumber].animation.Play();
-				CTR.Text_MoneyRoot[(int)Control.TextMoneyNumber].transform.parent = Respawn;
-				if((int)Control.TextMoneyNumber < 15)
+				CTR.TextMoney[Control.TextMoneyNumber].GetComponent<UILabel>().text = money;
+				CTR.Text_MoneyRoot[Control.TextMoneyNumber].transform.parent = trans.transform;
+				CTR.Text_MoneyRoot[Control.TextMoneyNumber].transform.localPosition = Vector3.zero;
+				CTR.TextMoney[Control.TextMoneyNumber].animation.Play();
+				CTR.Text_MoneyRoot[Control.TextMoneyNumber].transform.parent = Respawn;
+				if(Control.TextMoneyNumber < 15)
 					Control.TextMoneyNumber++;
 				else
 					Control.TextMoneyNumber = 0;	

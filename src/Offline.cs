@@ -53,7 +53,7 @@ public class Offline : MonoBehaviour {
 			ObscuredPrefs.SetDouble ("TimeOffline", serV);
 			// Credit happens only for absences over a minute and once at least one location is
 			// complete; the TimeSaver call passes false and just refreshes the stamp.
-			if((bool)add&&passTime>60&&(int)Game_Statistic.LocationComplete>=1){
+			if(add&&passTime>60&&Game_Statistic.LocationComplete>=1){
 				// Cooldowns may go negative here; no floor is applied.
 				Game_Statistic.Current_Timer_Skill_1 = Game_Statistic.Current_Timer_Skill_1 - (float)passTime;
 				Game_Statistic.Current_Timer_Skill_2 = Game_Statistic.Current_Timer_Skill_2 - (float)passTime;
@@ -77,16 +77,16 @@ public class Offline : MonoBehaviour {
 				foreach(Units unit in allUnits){
 					dps+=unit.GetMyDPS(false);
 				}
-				dps*=(float)Game_Statistic.Talant_11_BonusDPSIdle;
+				dps*=Game_Statistic.Talant_11_BonusDPSIdle;
 				dps*= Game_Statistic.Combo_value_total;
 				// Locations divisible by five use the previous entry of the enemy tables, so index
 				// 4 (location 5) reads entry 3.
-				int index = (int)Game_Statistic.LocationComplete-1;
+				int index = Game_Statistic.LocationComplete-1;
 				if((index+1)%5==0&&index!=0){
 					index --;
 				}
-				ObscuredDouble hp = Convert.ToDouble((string)EnemyStat.HP[index]);
-				ObscuredDouble goldPerOne = Convert.ToDouble((string)EnemyStat.Money[index]);
+				ObscuredDouble hp = Convert.ToDouble(EnemyStat.HP[index]);
+				ObscuredDouble goldPerOne = Convert.ToDouble(EnemyStat.Money[index]);
 				// At most one kill per second is credited before the adjustment below.
 				ObscuredDouble kills = passTime*dps/hp;
 				if(kills>passTime){
@@ -103,9 +103,9 @@ public class Offline : MonoBehaviour {
 				// Gold, the panel and a save only follow when more than one kill is credited;
 				// MultiOffline multiplies the payout by ten.
 				if(kills>1){
-					Game_Statistic.Gold = (double)Game_Statistic.Gold+Math.Ceiling (goldPerOne*kills)*((bool)Game_Statistic.MultiOffline?10:1);
+					Game_Statistic.Gold = Game_Statistic.Gold+Math.Ceiling (goldPerOne*kills)*(Game_Statistic.MultiOffline?10:1);
 					Game_Statistic.GS.CC.Text_Gold.text = DoubleToText.CheckNumber(Game_Statistic.Gold);
-					Text_Gold.text = ""+DoubleToText.CheckNumber(Math.Ceiling (goldPerOne*kills)*((bool)Game_Statistic.MultiOffline?10:1));
+					Text_Gold.text = ""+DoubleToText.CheckNumber(Math.Ceiling (goldPerOne*kills)*(Game_Statistic.MultiOffline?10:1));
 					ParticleCamera.depth = -1;
 					NGUITools.SetActive(Panel_Offline,true);
 					Panel_Offline.transform.position = Vector3.zero;

@@ -105,7 +105,7 @@ public class ResetTalants : MonoBehaviour {
 		}
 		Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().AllUnits[1]);
 		// Only a location not divisible by five gets its required kill count reset to 10.
-		if((int)Game_Statistic.CurrentLocation%5!=0){
+		if(Game_Statistic.CurrentLocation%5!=0){
 			Game_Statistic.NeedMonsterKill = 10;
 		}
 		Game_Statistic.Camera.GetComponent<Control>().BuyTalant14();

@@ -219,13 +219,13 @@ public class SaveLoadCloudGoogle : MonoBehaviour, OnStateLoadedListener
             // through, leaving some values restored and others not.
             Game_Statistic.NewCrystal_Value = BitConverter.ToInt32(data, 0);
             // Crystals are stored in prefs as a double even though the cloud holds an int.
-            ObscuredPrefs.SetDouble("NewCrystal_Value", Math.Round((double)Game_Statistic.NewCrystal_Value));
+            ObscuredPrefs.SetDouble("NewCrystal_Value", Math.Round(Game_Statistic.NewCrystal_Value));
             Game_Statistic.Free_Bless = BitConverter.ToInt32(data, 4);
             ObscuredPrefs.SetInt("Free_Bless", Game_Statistic.Free_Bless);
             Game_Statistic.Earned_Crystal = BitConverter.ToInt32(data, 8);
-            ObscuredPrefs.SetDouble("Earned_Crystal_New", (double)Game_Statistic.Earned_Crystal);
+            ObscuredPrefs.SetDouble("Earned_Crystal_New", Game_Statistic.Earned_Crystal);
             Game_Statistic.UsedCrystal = BitConverter.ToInt32(data, 12);
-            ObscuredPrefs.SetDouble("UsedCrystal_New", (double)Game_Statistic.UsedCrystal);
+            ObscuredPrefs.SetDouble("UsedCrystal_New", Game_Statistic.UsedCrystal);
 
             // Pref keys are numbered from 1 while array indices start at 0: Talants[0] is saved as
             // "Talant_Lvl_1".

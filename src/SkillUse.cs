@@ -50,15 +50,15 @@ public class SkillUse : MonoBehaviour
 			
 			// Enchant bonus is a percentage indexed by weapon enchant level, so dividing by 100
 			// turns 20 into 0.2.
-			ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+			ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 			EnchantReload /= 100;
 			
 			// Reload = default * (1 - enchant fraction) * talent multiplier; e.g. 600 s default,
 			// 20% enchant and multiplier 0.9 give (600 - 120) * 0.9 = 432 s.
-			Game_Statistic.Current_Timer_Skill_1 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_1 - (float)Game_Statistic.Default_Reload_Skill_1 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+			Game_Statistic.Current_Timer_Skill_1 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_1 - Game_Statistic.Default_Reload_Skill_1 * EnchantReload) * Game_Statistic.Talant_18_number);
 			
 			// Active duration is a base 30 s plus the talent bonus for this skill.
-			Game_Statistic.UseSkill_Current_1 = 30f + (float)Game_Statistic.Talant_19_number;
+			Game_Statistic.UseSkill_Current_1 = 30f + Game_Statistic.Talant_19_number;
 			
 			// Skill_8_Effect of 8 means the boost is armed; it is retagged with this skill's
 			// number so the boosted branch just below runs, and the boost's own reload starts.
@@ -101,12 +101,12 @@ public class SkillUse : MonoBehaviour
 			TextTime.color = Color.yellow;
 			collider.enabled = false;
 			
-			ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+			ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 			EnchantReload /= 100;
 			
-			Game_Statistic.Current_Timer_Skill_2 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_2 - (float)Game_Statistic.Default_Reload_Skill_2 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+			Game_Statistic.Current_Timer_Skill_2 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_2 - Game_Statistic.Default_Reload_Skill_2 * EnchantReload) * Game_Statistic.Talant_18_number);
 			
-			Game_Statistic.UseSkill_Current_2 = 30f + (float)Game_Statistic.Talant_20_number;
+			Game_Statistic.UseSkill_Current_2 = 30f + Game_Statistic.Talant_20_number;
 			
 			Game_Statistic.Skill_Active_2 = true;
 			
@@ -153,12 +153,12 @@ public class SkillUse : MonoBehaviour
 			BackIcon.color = Color.green;
 			collider.enabled = false;
 			
-			ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+			ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 			EnchantReload /= 100;
 			
-			Game_Statistic.Current_Timer_Skill_3 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_3 - (float)Game_Statistic.Default_Reload_Skill_3 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+			Game_Statistic.Current_Timer_Skill_3 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_3 - Game_Statistic.Default_Reload_Skill_3 * EnchantReload) * Game_Statistic.Talant_18_number);
 			
-			Game_Statistic.UseSkill_Current_3 = 30f + (float)Game_Statistic.Talant_21_number;
+			Game_Statistic.UseSkill_Current_3 = 30f + Game_Statistic.Talant_21_number;
 			
 			Game_Statistic.Skill_Active_3 = true;
 			
@@ -191,12 +191,12 @@ public class SkillUse : MonoBehaviour
 			BackIcon.color = Color.green;
 			collider.enabled = false;
 			
-			ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+			ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 			EnchantReload /= 100;
 			
-			Game_Statistic.Current_Timer_Skill_4 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_4 - (float)Game_Statistic.Default_Reload_Skill_4 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+			Game_Statistic.Current_Timer_Skill_4 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_4 - Game_Statistic.Default_Reload_Skill_4 * EnchantReload) * Game_Statistic.Talant_18_number);
 			
-			Game_Statistic.UseSkill_Current_4 = 30f + (float)Game_Statistic.Talant_22_number;
+			Game_Statistic.UseSkill_Current_4 = 30f + Game_Statistic.Talant_22_number;
 			
 			Game_Statistic.Skill_Active_4 = true;
 			
@@ -234,12 +234,12 @@ public class SkillUse : MonoBehaviour
 		BackIcon.color = Color.green;
 		collider.enabled = false;
 		
-		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 		EnchantReload /= 100;
 		
-		Game_Statistic.Current_Timer_Skill_5 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_5 - (float)Game_Statistic.Default_Reload_Skill_5 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+		Game_Statistic.Current_Timer_Skill_5 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_5 - Game_Statistic.Default_Reload_Skill_5 * EnchantReload) * Game_Statistic.Talant_18_number);
 		
-		Game_Statistic.UseSkill_Current_5 = 30f + (float)Game_Statistic.Talant_23_number;
+		Game_Statistic.UseSkill_Current_5 = 30f + Game_Statistic.Talant_23_number;
 		
 		Game_Statistic.Skill_Active_5 = true;
 		
@@ -260,10 +260,10 @@ public class SkillUse : MonoBehaviour
 	{
 		collider.enabled = false;
 		
-		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 		EnchantReload /= 100;
 		
-		Game_Statistic.Current_Timer_Skill_6 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_6 - (float)Game_Statistic.Default_Reload_Skill_6 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+		Game_Statistic.Current_Timer_Skill_6 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_6 - Game_Statistic.Default_Reload_Skill_6 * EnchantReload) * Game_Statistic.Talant_18_number);
 		
 		// No active duration: the effect is a permanent stacking bonus, not a timed one.
 		Game_Statistic.UseSkill_Current_6 = 0f;
@@ -310,12 +310,12 @@ public class SkillUse : MonoBehaviour
 		BackIcon.color = Color.green;
 		collider.enabled = false;
 		
-		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 		EnchantReload /= 100;
 		
-		Game_Statistic.Current_Timer_Skill_7 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_7 - (float)Game_Statistic.Default_Reload_Skill_7 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+		Game_Statistic.Current_Timer_Skill_7 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_7 - Game_Statistic.Default_Reload_Skill_7 * EnchantReload) * Game_Statistic.Talant_18_number);
 		
-		Game_Statistic.UseSkill_Current_7 = 30f + (float)Game_Statistic.Talant_24_number;
+		Game_Statistic.UseSkill_Current_7 = 30f + Game_Statistic.Talant_24_number;
 		
 		Game_Statistic.Skill_Active_7 = true;
 		
@@ -369,10 +369,10 @@ public class SkillUse : MonoBehaviour
 	{
 		collider.enabled = false;
 		
-		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 		EnchantReload /= 100;
 		
-		Game_Statistic.Current_Timer_Skill_9 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_9 - (float)Game_Statistic.Default_Reload_Skill_9 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+		Game_Statistic.Current_Timer_Skill_9 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_9 - Game_Statistic.Default_Reload_Skill_9 * EnchantReload) * Game_Statistic.Talant_18_number);
 		
 		Game_Statistic.UseSkill_Current_9 = 0f;
 		
@@ -554,12 +554,12 @@ public class SkillUse : MonoBehaviour
 		TextTime.color = Color.white;
 		BackIcon.color = Game_Statistic.defaultgraySkillBack;
 		
-		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[(int)Enchante_Table.Enchant_Level_Weapon]); 
+		ObscuredDouble EnchantReload = Convert.ToDouble(Enchante_Table.Et.Table_Bonus_TimeSkill[Enchante_Table.Enchant_Level_Weapon]); 
 		EnchantReload /= 100;
 		
 		// The boost's reload only starts once it is consumed, using the same enchant and talent
 		// formula as the other skills.
-		Game_Statistic.Current_Timer_Skill_8 = Convert.ToSingle(((float)Game_Statistic.Default_Reload_Skill_8 - (float)Game_Statistic.Default_Reload_Skill_8 * EnchantReload) * (float)Game_Statistic.Talant_18_number);
+		Game_Statistic.Current_Timer_Skill_8 = Convert.ToSingle((Game_Statistic.Default_Reload_Skill_8 - Game_Statistic.Default_Reload_Skill_8 * EnchantReload) * Game_Statistic.Talant_18_number);
 		
 		Game_Statistic.WaitRestoreSkill_8 = true;
 		

@@ -80,7 +80,7 @@ public class Tab : MonoBehaviour {
 
 			// Only Tab_1 shows X_Purchase, and only once Unit_1 is above level 10; every other tab
 			// hides it.
-			if( name == "Tab_1" && !Game_Statistic.GS.X_Purchase.activeSelf && (int)Game_Statistic.GS.Unit_1.Level > 10)
+			if( name == "Tab_1" && !Game_Statistic.GS.X_Purchase.activeSelf && Game_Statistic.GS.Unit_1.Level > 10)
 			{
 				NGUITools.SetActive(Game_Statistic.GS.X_Purchase, true);
 			} 

@@ -195,7 +195,7 @@ public class TalantBuy : MonoBehaviour
 							
 			// Adding 100 equals 1000 steps of the 0.1 that case 12 adds for a single level.
 			Game_Statistic.Talant_12_number = Game_Statistic.Talant_12_number + 100f;
-			ObscuredPrefs.SetFloat("Talant_12_number", (float)Game_Statistic.Talant_12_number);
+			ObscuredPrefs.SetFloat("Talant_12_number", Game_Statistic.Talant_12_number);
 			
 			// Each unit recalculates its damage from the new multiplier before the DPS total is
 			// refreshed.
@@ -231,7 +231,7 @@ public class TalantBuy : MonoBehaviour
         {
             case (1):
                 Game_Statistic.Talant_1_number = Game_Statistic.Talant_1_number + 0.05f;
-                ObscuredPrefs.SetFloat("Talant_1_number", (float)Game_Statistic.Talant_1_number);
+                ObscuredPrefs.SetFloat("Talant_1_number", Game_Statistic.Talant_1_number);
 				// (value - 1) * 100 turns a multiplier into a percent. For example, 1.15 is shown
 				// as "+15%".
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_1_number)-1f)*100)) + "%");
@@ -250,7 +250,7 @@ public class TalantBuy : MonoBehaviour
 
             case (2):
                 Game_Statistic.Talant_2_number = Game_Statistic.Talant_2_number + 0.2f;
-                ObscuredPrefs.SetFloat("Talant_2_number", (float)Game_Statistic.Talant_2_number);
+                ObscuredPrefs.SetFloat("Talant_2_number", Game_Statistic.Talant_2_number);
 				// This talent's change is refreshed through Unit_1's DPS.
 				GS.DpsCheck(GS.Unit_1.gameObject);
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_2_number)-1f)*100)) + "%");
@@ -273,7 +273,7 @@ public class TalantBuy : MonoBehaviour
 				else if (Convert.ToSingle(Game_Statistic.Talant_3_number)<2.8)
 				{Game_Statistic.Talant_3_number = Game_Statistic.Talant_3_number + 0.04f;}
 				else {Game_Statistic.Talant_3_number = Game_Statistic.Talant_3_number + 0.03f;}
-			  	ObscuredPrefs.SetFloat("Talant_3_number", (float)Game_Statistic.Talant_3_number);
+			  	ObscuredPrefs.SetFloat("Talant_3_number", Game_Statistic.Talant_3_number);
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_3_number)-1f)*100)) + "%");
     			if (Father.Level != Father.MaximumLevel)
     			{
@@ -300,7 +300,7 @@ public class TalantBuy : MonoBehaviour
 			 	// The idle gold bonus mirrors this value and is kept equal to it on every
 			 	// purchase.
 			 	Game_Statistic.Talant4_BonusGoldIdle = Game_Statistic.Talant_4_number;
-            	ObscuredPrefs.SetFloat("Talant_4_number", (float)Game_Statistic.Talant_4_number);
+            	ObscuredPrefs.SetFloat("Talant_4_number", Game_Statistic.Talant_4_number);
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_4_number)-1f)*100)) + "%");
     			if (Father.Level != Father.MaximumLevel)
     			{
@@ -315,7 +315,7 @@ public class TalantBuy : MonoBehaviour
 
             case (5):
                 Game_Statistic.Talant_5_number = Game_Statistic.Talant_5_number + 0.5f;
-                ObscuredPrefs.SetFloat("Talant_5_number", (float)Game_Statistic.Talant_5_number);
+                ObscuredPrefs.SetFloat("Talant_5_number", Game_Statistic.Talant_5_number);
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_5_number)-1f)*100)) + "%");
     			if (Father.Level != Father.MaximumLevel)
     			{
@@ -330,7 +330,7 @@ public class TalantBuy : MonoBehaviour
 
             case (6):
                 Game_Statistic.Talant_6_number = Game_Statistic.Talant_6_number + 0.25f;
-                ObscuredPrefs.SetFloat("Talant_6_number", (float)Game_Statistic.Talant_6_number);
+                ObscuredPrefs.SetFloat("Talant_6_number", Game_Statistic.Talant_6_number);
 				// This talent's value is already in percent units, so it is printed as is with no
 				// * 100.
 				Father.Text_CurrentLevelPercent.text = ("+" + Game_Statistic.Talant_6_number + "%");
@@ -347,7 +347,7 @@ public class TalantBuy : MonoBehaviour
 
             case (7):
                 Game_Statistic.Talant_7_number = Game_Statistic.Talant_7_number + 5f;
-                ObscuredPrefs.SetFloat("Talant_7_number", (float)Game_Statistic.Talant_7_number);
+                ObscuredPrefs.SetFloat("Talant_7_number", Game_Statistic.Talant_7_number);
 				if (Localization.language == "Russian") {
 				// Shown as whole seconds by the "#,###0" format, which rounds away fractions.
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Game_Statistic.Talant_7_number) + " секунд.");
@@ -371,7 +371,7 @@ public class TalantBuy : MonoBehaviour
 
             case (8):
                 Game_Statistic.Talant_8_number = Game_Statistic.Talant_8_number + 2f;
-                ObscuredPrefs.SetFloat("Talant_8_number", (float)Game_Statistic.Talant_8_number);
+                ObscuredPrefs.SetFloat("Talant_8_number", Game_Statistic.Talant_8_number);
 
                 foreach (GameObject unit in GS.AllUnits)
                 {
@@ -397,7 +397,7 @@ public class TalantBuy : MonoBehaviour
                 // This multiplier falls by 0.02 per level. It is shown without a plus sign, so
                 // 0.96 reads "-4%".
                 Game_Statistic.Talant_9_number = Game_Statistic.Talant_9_number - 0.02f;
-                ObscuredPrefs.SetFloat("Talant_9_number", (float)Game_Statistic.Talant_9_number);
+                ObscuredPrefs.SetFloat("Talant_9_number", Game_Statistic.Talant_9_number);
 				Father.Text_CurrentLevelPercent.text = Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_9_number)-1f)*100) + "%";
     			if (Father.Level != Father.MaximumLevel)
     			{
@@ -412,7 +412,7 @@ public class TalantBuy : MonoBehaviour
 
             case (10):
                 Game_Statistic.Talant_10_number = Game_Statistic.Talant_10_number + 0.2f;
-                ObscuredPrefs.SetFloat("Talant_10_number", (float)Game_Statistic.Talant_10_number);
+                ObscuredPrefs.SetFloat("Talant_10_number", Game_Statistic.Talant_10_number);
                 // The treasure chance mirrors this value and is kept equal to it on every
                 // purchase.
                 Game_Statistic.Chanse_treasure = Game_Statistic.Talant_10_number;
@@ -438,7 +438,7 @@ public class TalantBuy : MonoBehaviour
                     Game_Statistic.Talant_11_BonusDPSIdle = Game_Statistic.Talant_11_number;
                     GS.DpsCheck(GS.AllUnits[1]);
                 }
-                ObscuredPrefs.SetFloat("Talant_11_number", (float)Game_Statistic.Talant_11_number);
+                ObscuredPrefs.SetFloat("Talant_11_number", Game_Statistic.Talant_11_number);
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_11_number)-1f)*100)) + "%");
     			if (Father.Level != Father.MaximumLevel)
     			{
@@ -453,7 +453,7 @@ public class TalantBuy : MonoBehaviour
 
             case (12):
                 Game_Statistic.Talant_12_number = Game_Statistic.Talant_12_number + 0.1f;
-                ObscuredPrefs.SetFloat("Talant_12_number", (float)Game_Statistic.Talant_12_number);
+                ObscuredPrefs.SetFloat("Talant_12_number", Game_Statistic.Talant_12_number);
 
                 // Each unit recalculates damage before DPS is recalculated from AllUnits[1], so
                 // AllUnits needs at least two entries.
@@ -483,22 +483,22 @@ public class TalantBuy : MonoBehaviour
                     gold_07_count = gold_07_count * 5;
                 }
                 Game_Statistic.Talant_13_number = gold_07_count;
-                ObscuredPrefs.SetFloat("Talant_13_number", (float)Game_Statistic.Talant_13_number);
+                ObscuredPrefs.SetFloat("Talant_13_number", Game_Statistic.Talant_13_number);
 				if (Localization.language == "Russian") {
-				Father.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)(float)Game_Statistic.Talant_13_number) + " золота.";
+				Father.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)Game_Statistic.Talant_13_number) + " золота.";
     			if (Father.Level != Father.MaximumLevel)
     			{
 					// The preview multiplies by 5 because the next level adds one more factor of
 					// 5.
-					Father.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", ((int)(float)Game_Statistic.Talant_13_number) * 5) + " золота.";
+					Father.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", ((int)Game_Statistic.Talant_13_number) * 5) + " золота.";
     			}
 				else
 				{Father.Text_NextLevelPercent.text = "Максимум.";}
 				} else {
-					Father.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)(float)Game_Statistic.Talant_13_number) + " gold.";
+					Father.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)Game_Statistic.Talant_13_number) + " gold.";
     			if (Father.Level != Father.MaximumLevel)
     			{
-					Father.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", ((int)(float)Game_Statistic.Talant_13_number) * 5) + " gold.";
+					Father.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", ((int)Game_Statistic.Talant_13_number) * 5) + " gold.";
     			}
 				else
 				{Father.Text_NextLevelPercent.text = "Maximum.";}
@@ -508,7 +508,7 @@ public class TalantBuy : MonoBehaviour
            case (14):
                 // This value falls by 1 per level, and BuyTalant14 on Control applies it.
                 Game_Statistic.Talant_14_number = Game_Statistic.Talant_14_number - 1f;
-                ObscuredPrefs.SetFloat("Talant_14_number", (float)Game_Statistic.Talant_14_number);
+                ObscuredPrefs.SetFloat("Talant_14_number", Game_Statistic.Talant_14_number);
                 Game_Statistic.Camera.GetComponent<Control>().BuyTalant14();
 				if (Localization.language == "Russian") {
 				// The label shows the value minus 10. For example, a stored 13 reads "3" monsters,
@@ -535,16 +535,16 @@ public class TalantBuy : MonoBehaviour
                 // The unit cost multiplier falls by 0.02 per level, so every displayed unit price
                 // is rescaled below.
                 Game_Statistic.Talant_15_number = Game_Statistic.Talant_15_number - 0.02f;
-                ObscuredPrefs.SetFloat("Talant_15_number", (float)Game_Statistic.Talant_15_number);
+                ObscuredPrefs.SetFloat("Talant_15_number", Game_Statistic.Talant_15_number);
 				
 				
 				foreach (GameObject unit in GS.AllUnits)
        			 {
-            	unit.GetComponent<Units>().Text_Cost.text = DoubleToText.CheckNumber(unit.GetComponent<Units>().Cost * (float)Game_Statistic.Talant_15_number);
+            	unit.GetComponent<Units>().Text_Cost.text = DoubleToText.CheckNumber(unit.GetComponent<Units>().Cost * Game_Statistic.Talant_15_number);
         		 }
 
 				// Unit_1's cost label is rewritten separately with the same multiplier.
-				GS.Unit_1.GetComponent<Units>().Text_Cost.text = DoubleToText.CheckNumber(GS.Unit_1.GetComponent<Units>().Cost * (float)Game_Statistic.Talant_15_number);
+				GS.Unit_1.GetComponent<Units>().Text_Cost.text = DoubleToText.CheckNumber(GS.Unit_1.GetComponent<Units>().Cost * Game_Statistic.Talant_15_number);
 				
 				Father.Text_CurrentLevelPercent.text = (Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_15_number)-1f)*100) + "%");
     			if (Father.Level != Father.MaximumLevel)
@@ -560,10 +560,10 @@ public class TalantBuy : MonoBehaviour
 
             case (16):
                 Game_Statistic.Talant_16_number = Game_Statistic.Talant_16_number + 0.15f;
-                ObscuredPrefs.SetFloat("Talant_16_number", (float)Game_Statistic.Talant_16_number);
+                ObscuredPrefs.SetFloat("Talant_16_number", Game_Statistic.Talant_16_number);
 				
 				// The crit damage stat is shown as the base CritDamage times this multiplier.
-				GS.Stat_CritDamage.text = "x" + string.Format("{0:#,###0}", Game_Statistic.CritDamage * (float)Game_Statistic.Talant_16_number);
+				GS.Stat_CritDamage.text = "x" + string.Format("{0:#,###0}", Game_Statistic.CritDamage * Game_Statistic.Talant_16_number);
 				
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_16_number)-1f)*100)) + "%");
     			if (Father.Level != Father.MaximumLevel)
@@ -580,7 +580,7 @@ public class TalantBuy : MonoBehaviour
 			
 			case (17):
                 Game_Statistic.Talant_17_number = Game_Statistic.Talant_17_number + 1f;
-                ObscuredPrefs.SetFloat("Talant_17_number", (float)Game_Statistic.Talant_17_number);
+                ObscuredPrefs.SetFloat("Talant_17_number", Game_Statistic.Talant_17_number);
 				// Stored in percent units, so it is printed directly with a step of 1.
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Game_Statistic.Talant_17_number) + "%");
     			if (Father.Level != Father.MaximumLevel)
@@ -597,7 +597,7 @@ public class TalantBuy : MonoBehaviour
 			case (18):
 				// This multiplier falls by 0.05 per level, so 0.90 is shown as "-10%".
 				Game_Statistic.Talant_18_number = Game_Statistic.Talant_18_number - 0.05f;
-                ObscuredPrefs.SetFloat("Talant_18_number", (float)Game_Statistic.Talant_18_number);
+                ObscuredPrefs.SetFloat("Talant_18_number", Game_Statistic.Talant_18_number);
 				Father.Text_CurrentLevelPercent.text = (Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_18_number)-1f)*100) + "%");
     			if (Father.Level != Father.MaximumLevel)
     			{
@@ -613,7 +613,7 @@ public class TalantBuy : MonoBehaviour
 			case (19):
 				// Talents 19 to 24 share the same 2-second step and seconds labels.
 				Game_Statistic.Talant_19_number = Game_Statistic.Talant_19_number + 2f;
-                ObscuredPrefs.SetFloat("Talant_19_number", (float)Game_Statistic.Talant_19_number);
+                ObscuredPrefs.SetFloat("Talant_19_number", Game_Statistic.Talant_19_number);
 				if (Localization.language == "Russian") {
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Game_Statistic.Talant_19_number) + " секунд.");
     			if (Father.Level != Father.MaximumLevel)
@@ -636,7 +636,7 @@ public class TalantBuy : MonoBehaviour
 			
 			case (20):
 				Game_Statistic.Talant_20_number = Game_Statistic.Talant_20_number + 2f;
-                ObscuredPrefs.SetFloat("Talant_20_number", (float)Game_Statistic.Talant_20_number);
+                ObscuredPrefs.SetFloat("Talant_20_number", Game_Statistic.Talant_20_number);
 				if (Localization.language == "Russian") {
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Game_Statistic.Talant_20_number) + " секунд.");
     			if (Father.Level != Father.MaximumLevel)
@@ -659,7 +659,7 @@ public class TalantBuy : MonoBehaviour
 			
 			case (21):
 				Game_Statistic.Talant_21_number = Game_Statistic.Talant_21_number + 2f;
-                ObscuredPrefs.SetFloat("Talant_21_number", (float)Game_Statistic.Talant_21_number);
+                ObscuredPrefs.SetFloat("Talant_21_number", Game_Statistic.Talant_21_number);
 				if (Localization.language == "Russian") {
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Game_Statistic.Talant_21_number) + " секунд.");
     			if (Father.Level != Father.MaximumLevel)
@@ -682,7 +682,7 @@ public class TalantBuy : MonoBehaviour
 			
 			case (22):
 				Game_Statistic.Talant_22_number = Game_Statistic.Talant_22_number + 2f;
-                ObscuredPrefs.SetFloat("Talant_22_number", (float)Game_Statistic.Talant_22_number);
+                ObscuredPrefs.SetFloat("Talant_22_number", Game_Statistic.Talant_22_number);
 				if (Localization.language == "Russian") {
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Game_Statistic.Talant_22_number) + " секунд.");
     			if (Father.Level != Father.MaximumLevel)
@@ -705,7 +705,7 @@ public class TalantBuy : MonoBehaviour
 			
 			case (23):
 				Game_Statistic.Talant_23_number = Game_Statistic.Talant_23_number + 2f;
-                ObscuredPrefs.SetFloat("Talant_23_number", (float)Game_Statistic.Talant_23_number);
+                ObscuredPrefs.SetFloat("Talant_23_number", Game_Statistic.Talant_23_number);
 				if (Localization.language == "Russian") {
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Game_Statistic.Talant_23_number) + " секунд.");
     			if (Father.Level != Father.MaximumLevel)
@@ -728,7 +728,7 @@ public class TalantBuy : MonoBehaviour
 			
 			case (24):
 				Game_Statistic.Talant_24_number = Game_Statistic.Talant_24_number + 2f;
-                ObscuredPrefs.SetFloat("Talant_24_number", (float)Game_Statistic.Talant_24_number);
+                ObscuredPrefs.SetFloat("Talant_24_number", Game_Statistic.Talant_24_number);
 				if (Localization.language == "Russian") {
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Game_Statistic.Talant_24_number) + " секунд.");
     			if (Father.Level != Father.MaximumLevel)
@@ -751,7 +751,7 @@ public class TalantBuy : MonoBehaviour
 			
 			case (25):
 				Game_Statistic.Talant_25_number = Game_Statistic.Talant_25_number + 0.3f;
-                ObscuredPrefs.SetFloat("Talant_25_number", (float)Game_Statistic.Talant_25_number);
+                ObscuredPrefs.SetFloat("Talant_25_number", Game_Statistic.Talant_25_number);
 				Father.Text_CurrentLevelPercent.text = ("+" + string.Format("{0:#,###0}", Math.Round((double)(Convert.ToSingle(Game_Statistic.Talant_25_number)-1f)*100)) + "%");
     			if (Father.Level != Father.MaximumLevel)
     			{
@@ -769,7 +769,7 @@ public class TalantBuy : MonoBehaviour
 				Game_Statistic.Talant_26_number = Game_Statistic.Talant_26_number + 0.0001f;
 				ObscuredPrefs.SetBool("Talant_Combo_Buy", true);
 				Game_Statistic.Talant_Combo_Buy = true;
-                ObscuredPrefs.SetFloat("Talant_26_number", (float)Game_Statistic.Talant_26_number);
+                ObscuredPrefs.SetFloat("Talant_26_number", Game_Statistic.Talant_26_number);
 				// Shown as value * 100 with up to two decimals. For example, 0.0003 reads
 				// "+0.03%".
 				Father.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#0.##}", Convert.ToSingle(Game_Statistic.Talant_26_number)*100)+ "%";

@@ -57,7 +57,7 @@ public class Talant_MassBuy : MonoBehaviour
 			}
 			// Buys happen every frame once the delay runs out, but only while the open talent is
 			// number 12.
-			if ((int)TalantBuy.Father.Number == 12)
+			if (TalantBuy.Father.Number == 12)
 			{
 				if (!this.mass)
 				{

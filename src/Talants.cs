@@ -67,7 +67,7 @@ public class Talants : MonoBehaviour
 		// A missing key reads as level 0, which means the talent is not learned yet. It is then
 		// drawn greyed out with no level text.
 		this.Level = ObscuredPrefs.GetInt("Talant_Lvl_" + this.Number, 0);
-		if ((int)this.Level == 0)
+		if (this.Level == 0)
 		{
 			this.Text_Level.text = string.Empty;
 			this.Talant_Sprite.color = this.Unactive;
@@ -75,7 +75,7 @@ public class Talants : MonoBehaviour
 		}
 		// The cap check is skipped when MaximumLevel is 0, because an uncapped talent can never
 		// show "Max.".
-		if ((int)this.MaximumLevel != 0 && (int)this.Level == (int)this.MaximumLevel)
+		if (this.MaximumLevel != 0 && this.Level == this.MaximumLevel)
 		{
 			if (Localization.language == "Russian")
 			{
@@ -100,7 +100,7 @@ public class Talants : MonoBehaviour
 	{
 		this.ParticleCamera.depth = -1f;
 		NGUITools.SetActive(this.TalantPanel, true);
-		if ((int)this.MaximumLevel != 0)
+		if (this.MaximumLevel != 0)
 		{
 			if (Localization.language == "Russian")
 			{
@@ -125,7 +125,7 @@ public class Talants : MonoBehaviour
 		// CheckCost fills the cost label from TotalCost. The unlearned branch below then
 		// overwrites that label with the slot price, so this call has to stay before it.
 		this.CheckCost();
-		if ((int)this.Level >= 1)
+		if (this.Level >= 1)
 		{
 			if (Localization.language == "Russian")
 			{
@@ -136,7 +136,7 @@ public class Talants : MonoBehaviour
 				this.Text_Open.text = "Upgrade";
 			}
 			// The colour shows whether the current crystals cover the next upgrade.
-			if (((double)Game_Statistic.NewCrystal_Value >= (int)this.TotalCost))
+			if (Game_Statistic.NewCrystal_Value >= this.TotalCost)
 			{
 				this.Text_Open.color = Color.green;
 			}
@@ -148,7 +148,7 @@ public class Talants : MonoBehaviour
 		else
 		{
 			// An unlearned talent is priced by the shared slot cost, not by TotalCost.
-			if (((double)Game_Statistic.NewCrystal_Value >= (int)Game_Statistic.Talant_Cost_Slot))
+			if (Game_Statistic.NewCrystal_Value >= Game_Statistic.Talant_Cost_Slot)
 			{
 				this.Text_Open.color = Color.green;
 			}
@@ -156,7 +156,7 @@ public class Talants : MonoBehaviour
 			{
 				this.Text_Open.color = Color.red;
 			}
-			int talant_Cost_Slot = (int)Game_Statistic.Talant_Cost_Slot;
+			int talant_Cost_Slot = Game_Statistic.Talant_Cost_Slot;
 			this.Talant_Panel_Cost.text = string.Empty + string.Format("{0:#,###0}", talant_Cost_Slot);
 			if (Localization.language == "Russian")
 			{
@@ -168,9 +168,9 @@ public class Talants : MonoBehaviour
 			}
 		}
 		// Only talent 12 has the bulk button, which is coloured against a fixed 1000 crystals.
-		if ((int)this.Number == 12)
+		if (this.Number == 12)
 		{
-			if (((double)Game_Statistic.NewCrystal_Value >= 1000.0))
+			if (Game_Statistic.NewCrystal_Value >= 1000.0)
 			{
 				this.Text_Upgrade_1000.color = Color.green;
 			}
@@ -190,7 +190,7 @@ public class Talants : MonoBehaviour
 		this.TalantPanel.GetComponent<ControlPanel>().Father = base.gameObject;
 		// Talents numbered below 18 take their icon from atlas_1 and the rest from atlas_2. A new
 		// talent's sprite has to live in the matching atlas.
-		if ((int)this.Number < 18)
+		if (this.Number < 18)
 		{
 			this.Talant_Icon.atlas = Game_Statistic.Camera.GetComponent<Game_Statistic>().atlas_1;
 		}
@@ -211,7 +211,7 @@ public class Talants : MonoBehaviour
 		}
 		// The bulk button is shown only once talent 12 has been learned, and it is hidden for
 		// every other talent.
-		if ((int)this.Number == 12 && (int)this.Level > 0)
+		if (this.Number == 12 && this.Level > 0)
 		{
 			NGUITools.SetActive(this.Button_Buy_Mass, true);
 			return;
@@ -229,8 +229,8 @@ public class Talants : MonoBehaviour
 	/// </summary>
 	public void CheckCost()
 	{
-		int num = (int)this.Level;
-		switch ((int)this.Number)
+		int num = this.Level;
+		switch (this.Number)
 		{
 		case 1:
 			this.TotalCost = num + 1;
@@ -265,7 +265,7 @@ public class Talants : MonoBehaviour
 		default:
 			// This inner switch carries numbers 4 to 26. Any number outside 1 to 26 leaves
 			// TotalCost and the bonus labels as they were.
-			switch ((int)this.Number)
+			switch (this.Number)
 			{
 			case 4:
 				this.TotalCost = num + 1;
@@ -330,28 +330,28 @@ public class Talants : MonoBehaviour
 				this.TotalCost = num * 5;
 				if (Localization.language == "Russian")
 				{
-					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)(float)Game_Statistic.Talant_13_number) + " золота.";
+					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)Game_Statistic.Talant_13_number) + " золота.";
 					// Level 0 shows a fixed next value. After that, the next value is the current
 					// amount times 5, e.g. 512 becomes 2560.
-					if ((int)this.Level == 0)
+					if (this.Level == 0)
 					{
 						this.Text_NextLevelPercent.text = "+512 золота.";
 					}
 					else
 					{
-						this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)(float)Game_Statistic.Talant_13_number * 5) + " золота.";
+						this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)Game_Statistic.Talant_13_number * 5) + " золота.";
 					}
 				}
 				else
 				{
-					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)(float)Game_Statistic.Talant_13_number) + " gold.";
-					if ((int)this.Level == 0)
+					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)Game_Statistic.Talant_13_number) + " gold.";
+					if (this.Level == 0)
 					{
 						this.Text_NextLevelPercent.text = "+512 gold.";
 					}
 					else
 					{
-						this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)(float)Game_Statistic.Talant_13_number * 5) + " gold.";
+						this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)Game_Statistic.Talant_13_number * 5) + " gold.";
 					}
 				}
 				break;
@@ -485,7 +485,7 @@ public class Talants : MonoBehaviour
 		}
 		this.Talant_Panel_Cost.text = string.Empty + string.Format("{0:#,###0}", this.TotalCost);
 		// Uncapped talents always keep the buy button.
-		if ((int)this.MaximumLevel == 0)
+		if (this.MaximumLevel == 0)
 		{
 			NGUITools.SetActive(this.ButtonBuy, true);
 			if (Localization.language == "Russian")
@@ -500,7 +500,7 @@ public class Talants : MonoBehaviour
 		{
 			// At the cap the buy button is hidden, and the next-bonus text is replaced by a
 			// maximum notice.
-			if ((int)this.Level == (int)this.MaximumLevel)
+			if (this.Level == this.MaximumLevel)
 			{
 				NGUITools.SetActive(this.ButtonBuy, false);
 				if (Localization.language == "Russian")

@@ -63,15 +63,15 @@ public class Units : MonoBehaviour
 
 	public double GetMyDPS(bool skill)
 	{
-		double enchant = (int)Game_Statistic.GS.et.Table_Bonus_Dps[(int)Enchante_Table.Enchant_Level_Weapon];
-		return (double)Dps * (int)Level * UpgradeDps * PercentLevelUpgradeDPS * (1 + (int)BlessLevel * (BlessPercentBase + Game_Statistic.Talant_8_number) / 100)
+		double enchant = Game_Statistic.GS.et.Table_Bonus_Dps[Enchante_Table.Enchant_Level_Weapon];
+		return Dps * Level * UpgradeDps * PercentLevelUpgradeDPS * (1 + BlessLevel * (BlessPercentBase + Game_Statistic.Talant_8_number) / 100)
 			* (skill ? (int)Game_Statistic.Skill_2_Effect : 1) * Game_Statistic.Skill_6_Effect * Game_Statistic.Talant_12_number
-			* Game_Statistic.UpgradeDPSForAll * Game_Statistic.AchBonusDps * (1 + enchant / 100) * (int)Game_Statistic.AllDouble;
+			* Game_Statistic.UpgradeDPSForAll * Game_Statistic.AchBonusDps * (1 + enchant / 100) * Game_Statistic.AllDouble;
 	}
 
 	public void CheckDamage()
 	{
-		Text_Cost.text = DoubleToText.CheckNumber(Cost * (float)Game_Statistic.Talant_15_number);
+		Text_Cost.text = DoubleToText.CheckNumber(Cost * Game_Statistic.Talant_15_number);
 		// Unit 1's label shows click damage and is written by Game_Statistic.DpsCheck.
 		if (Number == 1)
 			return;
@@ -91,14 +91,14 @@ public class Units : MonoBehaviour
 			Text_BlessLevel.text = "Благословение " + BlessLevel;
 		else
 			Text_BlessLevel.text = "Bless " + BlessLevel;
-		Text_BlessPercent.text = "+" + (int)BlessLevel * (BlessPercentBase + Game_Statistic.Talant_8_number) + "%";
+		Text_BlessPercent.text = "+" + BlessLevel * (BlessPercentBase + Game_Statistic.Talant_8_number) + "%";
 		CheckDamage();
 		Game_Statistic.GS.DpsCheck(gameObject);
 	}
 
 	public void CheckHide()
 	{
-		if (NeedCheckHide && Game_Statistic.Gold >= Cost * (float)Game_Statistic.Talant_15_number)
+		if (NeedCheckHide && Game_Statistic.Gold >= Cost * Game_Statistic.Talant_15_number)
 		{
 			hide = false;
 			NeedCheckHide = false;
@@ -117,7 +117,7 @@ public class Units : MonoBehaviour
 		int add = X_SelectBuy.LevelAdd;
 		double price = 0;
 		for (int i = 0; i < add; i++)
-			price += Cost * Math.Pow(1.07, i) * (float)Game_Statistic.Talant_15_number;
+			price += Cost * Math.Pow(1.07, i) * Game_Statistic.Talant_15_number;
 		if (Game_Statistic.Gold < price)
 			return;
 		Game_Statistic GS = Game_Statistic.GS;
