@@ -62,9 +62,9 @@ public class CheckAch : MonoBehaviour {
     private float Timer = 1f;
     /// <summary>
     /// Scratch text holding the most recently formatted DPS or gold value for the digit-count
-    /// tests. Its name does not limit it to DPS.
+    /// tests.
     /// </summary>
-    string dps;
+    string digits;
     
     void FixedUpdate()
     {
@@ -141,89 +141,89 @@ public class CheckAch : MonoBehaviour {
                                 // DPS tiers are judged on the rounded value at the moment of the
                                 // check. If DPS drops below a tier before the next pass, that tier
                                 // stays locked until it is reached again.
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
                                 // The test counts digits instead of comparing the value. "F0"
                                 // rounds to a whole number, so a length of 6 means a rounded DPS
                                 // of at least 100000. For example, 99999.4 formats as "99999" (5
                                 // digits) and stays locked, while 99999.6 rounds to "100000" (6
                                 // digits) and unlocks.
-                                if (dps.Length >= 6)
+                                if (digits.Length >= 6)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_5", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 6:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
                                 // Each later DPS tier raises the bound the same way: length n
                                 // means a rounded value of at least 10^(n-1). So 12 needs 10^11,
                                 // 17 needs 10^16, 22 needs 10^21, and so on up to 58, which needs
                                 // 10^57.
-                                if (dps.Length >= 12)
+                                if (digits.Length >= 12)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_6", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 7:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-                                if (dps.Length >= 17)
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                if (digits.Length >= 17)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_7", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 8:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-                                if (dps.Length >= 22)
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                if (digits.Length >= 22)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_8", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 9:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-                                if (dps.Length >= 28)
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                if (digits.Length >= 28)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_9", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 10:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-                                if (dps.Length >= 34)
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                if (digits.Length >= 34)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_10", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 11:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-                                if (dps.Length >= 40)
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                if (digits.Length >= 40)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_11", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 12:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-                                if (dps.Length >= 46)
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                if (digits.Length >= 46)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_12", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 13:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-                                if (dps.Length >= 52)
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                if (digits.Length >= 52)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_13", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 14:
-                                dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-                                if (dps.Length >= 58)
+                                digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+                                if (digits.Length >= 58)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_14", 100.0f, (bool success) => {});
@@ -501,107 +501,107 @@ public class CheckAch : MonoBehaviour {
                                 }
                                 break;
                             case 53:
-                                // Gold uses the same digit-count rule, with the text held in dps.
+                                // Gold uses the same digit-count rule, with the text held in digits.
                                 // Length 10 means rounded gold of at least 1,000,000,000 (10^9).
                                 // The last tier, 81 digits, needs 10^80.
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 10)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 10)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_53", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 54:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 16)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 16)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_54", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 55:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 21)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 21)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_55", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 56:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 27)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 27)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_56", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 57:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 33)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 33)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_57", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 58:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 39)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 39)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_58", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 59:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 45)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 45)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_59", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 60:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 51)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 51)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_60", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 61:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 57)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 57)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_61", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 62:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 63)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 63)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_62", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 63:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 69)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 69)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_63", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 64:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 75)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 75)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_64", 100.0f, (bool success) => {});
                                 }
                                 break;
                             case 65:
-                                dps = Game_Statistic.Gold.ToString("F0");
-                                if (dps.Length >= 81)
+                                digits = Game_Statistic.Gold.ToString("F0");
+                                if (digits.Length >= 81)
                                 {
                                     canWork = true;
                                     if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_65", 100.0f, (bool success) => {});
@@ -711,9 +711,9 @@ public class CheckAch : MonoBehaviour {
                             // Every unit's damage is recomputed after the reward, and DPS only
                             // after that, so DpsCheck works from the refreshed unit damage and not
                             // the values from before the unlock.
-                            foreach (GameObject Rs in GS.AllUnits)
+                            foreach (GameObject unit in GS.AllUnits)
                             {
-                                Rs.GetComponent<Units>().CheckDamage();
+                                unit.GetComponent<Units>().CheckDamage();
                             }
                             // Requires AllUnits to hold at least two entries, because index 1 is
                             // passed directly.
@@ -743,26 +743,26 @@ public class CheckAch : MonoBehaviour {
         // Same digit-count rule as the timed check: "F0" rounds DPS to a whole number, and the
         // length of that text picks the tier. Each tier reformats the same value, so all tiers see
         // one consistent number within this call.
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 6) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_5", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 12) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_6", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 17) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_7", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 22) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_8", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 28) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_9", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 34) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_10", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 40) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_11", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 46) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_12", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 52) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_13", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Dps_CopyForText.ToString("F0");
-        if (dps.Length >= 58) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_14", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 6) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_5", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 12) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_6", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 17) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_7", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 22) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_8", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 28) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_9", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 34) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_10", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 40) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_11", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 46) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_12", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 52) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_13", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Dps_CopyForText.ToString("F0");
+        if (digits.Length >= 58) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_14", 100.0f, (bool success) => {}); }
 
         if (Game_Statistic.LocationComplete >= 10) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_15", 100.0f, (bool success) => {}); }
         if (Game_Statistic.LocationComplete >= 25) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_16", 100.0f, (bool success) => {}); }
@@ -807,34 +807,34 @@ public class CheckAch : MonoBehaviour {
         if (Game_Statistic.BossKilled >= 10000) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_51", 100.0f, (bool success) => {}); }
         if (Game_Statistic.BossKilled >= 100000) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_52", 100.0f, (bool success) => {}); }
 
-        // Gold is formatted into the dps field here too. Length 10 means rounded gold of at least
+        // Gold is formatted into the digits field here too. Length 10 means rounded gold of at least
         // 10^9, and each later tier follows the same digit-count rule up to 81.
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 10) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_53", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 16) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_54", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 21) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_55", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 27) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_56", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 33) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_57", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 39) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_58", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 45) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_59", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 51) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_60", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 57) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_61", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 63) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_62", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 69) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_63", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 75) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_64", 100.0f, (bool success) => {}); }
-        dps = Game_Statistic.Gold.ToString("F0");
-        if (dps.Length >= 81) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_65", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 10) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_53", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 16) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_54", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 21) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_55", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 27) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_56", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 33) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_57", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 39) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_58", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 45) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_59", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 51) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_60", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 57) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_61", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 63) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_62", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 69) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_63", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 75) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_64", 100.0f, (bool success) => {}); }
+        digits = Game_Statistic.Gold.ToString("F0");
+        if (digits.Length >= 81) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_65", 100.0f, (bool success) => {}); }
 
         if (Game_Statistic.TreasureChestKills >= 5000) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_66", 100.0f, (bool success) => {}); }
         if (Game_Statistic.TreasureChestKills >= 10000) { if (Social.localUser.authenticated == true) Social.ReportProgress("ACHIEVEMENT_ID_67", 100.0f, (bool success) => {}); }

@@ -552,9 +552,7 @@ public class Crystal : MonoBehaviour
             if (buyMulti)
             {
                 Game_Statistic.MultiPack = true;
-                // -1 is SleepTimeout.NeverSleep, so the screen stays on for as long as the app
-                // runs.
-                Screen.sleepTimeout = -1;
+                Screen.sleepTimeout = SleepTimeout.NeverSleep;
                 Game_Statistic.fingerTouch = 2;
                 Game_Statistic.DefaultCheckClick = 24;
                 ObscuredPrefs.SetBool("MultiPack", true);

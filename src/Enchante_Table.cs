@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
-using CodeStage.AntiCheat.Storage;
 using UnityEngine.Advertisements;
 
 public class Enchante_Table : MonoBehaviour {
@@ -223,9 +222,9 @@ public class Enchante_Table : MonoBehaviour {
 				
 				// Units recompute damage from the new level. DpsCheck reads index 1 of AllUnits,
 				// so that list needs at least two entries.
-				foreach (GameObject GT in Game_Statistic.GS.AllUnits) 
+				foreach (GameObject unit in Game_Statistic.GS.AllUnits) 
 				{
-					GT.GetComponent<Units>().CheckDamage();
+					unit.GetComponent<Units>().CheckDamage();
 				}
 				Game_Statistic.GS.DpsCheck(Game_Statistic.GS.AllUnits[1]);
 				// Table_Bonus_Critical is indexed by level, so it needs an entry for every level

@@ -518,7 +518,7 @@ public class Game_Statistic : MonoBehaviour
         }
         LevelCheck(false, false);
         CheckCrystalBuyText();
-        MultiPack = ObscuredPrefs.GetBool("MultiPack", false); ;
+        MultiPack = ObscuredPrefs.GetBool("MultiPack", false);
         MultiDouble = ObscuredPrefs.GetBool("MultiDouble", false);
         MultiOffline = ObscuredPrefs.GetBool("MultiOffline", false);
         // MultiPack keeps the screen awake, doubles fingerTouch and doubles DefaultCheckClick from
@@ -1181,10 +1181,10 @@ public class Game_Statistic : MonoBehaviour
         // into a multiplier. For example, 25 becomes 1.25. The click damage is then multiplied by
         // talent 2, skill 7, the combo value, this multiplier and AllDouble, and rounded up.
         // AllDouble is 2 only with MultiDouble.
-        double i = Convert.ToDouble(et.Table_Bonus_Damage[Enchante_Table.Enchant_Level_Weapon]);
-        i = i / 100;
-        i = i + 1;
-        TotalClickDamage = (System.Math.Ceiling(Damage * Talant_2_number * Skill_7_Effect * Combo_value_total * i * AllDouble));
+        double enchant = Convert.ToDouble(et.Table_Bonus_Damage[Enchante_Table.Enchant_Level_Weapon]);
+        enchant = enchant / 100;
+        enchant = enchant + 1;
+        TotalClickDamage = (System.Math.Ceiling(Damage * Talant_2_number * Skill_7_Effect * Combo_value_total * enchant * AllDouble));
         if (Localization.language == "Russian")
         {
             Unit_1.GetComponent<Units>().TextUnit_Dps.text = "Урон: " + DoubleToText.CheckNumber(Damage);
@@ -1790,9 +1790,9 @@ public class Game_Statistic : MonoBehaviour
     /// Any focus change, gained or lost, ends the combo talent's bonus and recomputes DPS. Leaving
     /// and returning to the app therefore does not keep the combo.
     /// </summary>
-    void OnApplicationFocus(bool pauseStatus)
+    void OnApplicationFocus(bool hasFocus)
     {
-        paused = pauseStatus;
+        paused = hasFocus;
         Combo_value_total = 1;
         TimerTalantCombo = 0;
         Text_Damage_Click.color = Color.white;

@@ -81,7 +81,7 @@ public class Gift : MonoBehaviour
                 if (!Game_Statistic.MultiPack && giftPack == 1)
                 {
                     Game_Statistic.MultiPack = true;
-                    Screen.sleepTimeout = -1;
+                    Screen.sleepTimeout = SleepTimeout.NeverSleep;
                     Game_Statistic.fingerTouch = 2;
                     Game_Statistic.DefaultCheckClick = 24;
                     ObscuredPrefs.SetBool("MultiPack", true);

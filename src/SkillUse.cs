@@ -130,9 +130,9 @@ public class SkillUse : MonoBehaviour
 
 			// Every unit recomputes damage so the new multiplier takes effect at once rather than
 			// on the unit's next update.
-			foreach(GameObject Units in GS.AllUnits)
+			foreach(GameObject unit in GS.AllUnits)
 			{
-				Units.GetComponent<Units>().CheckDamage();
+				unit.GetComponent<Units>().CheckDamage();
 			} 
 			
 			// Needs at least two entries in AllUnits or the index throws.
@@ -290,9 +290,9 @@ public class SkillUse : MonoBehaviour
 		} 
 		ObscuredPrefs.SetDouble("Skill_6_Effect", Game_Statistic.Skill_6_Effect);
 		
-		foreach(GameObject Units in GS.AllUnits)
+		foreach(GameObject unit in GS.AllUnits)
 		{
-			Units.GetComponent<Units>().CheckDamage();
+			unit.GetComponent<Units>().CheckDamage();
 		} 
 		
 		GS.DpsCheck(GS.AllUnits[1]);
@@ -463,9 +463,9 @@ public class SkillUse : MonoBehaviour
 		// immediately.
 		Game_Statistic.Skill_2_Effect = 1;
 		
-		foreach(GameObject Units in GS.AllUnits)
+		foreach(GameObject unit in GS.AllUnits)
 		{
-			Units.GetComponent<Units>().CheckDamage();
+			unit.GetComponent<Units>().CheckDamage();
 		} 
 		
 		GS.DpsCheck(GS.AllUnits[1]);

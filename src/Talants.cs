@@ -182,9 +182,9 @@ public class Talants : MonoBehaviour
 		Game_Statistic.OpenPanel = this.TalantPanel;
 		Game_Statistic.HideMoney = true;
 		// Money objects are pushed to sorting order 0 while the panel is open.
-		foreach (GameObject gameObject in GameObject.FindGameObjectsWithTag("Money"))
+		foreach (GameObject money in GameObject.FindGameObjectsWithTag("Money"))
 		{
-			gameObject.renderer.sortingOrder = 0;
+			money.renderer.sortingOrder = 0;
 		}
 		this.TalantPanel.transform.localPosition = Vector3.zero;
 		this.TalantPanel.GetComponent<ControlPanel>().Father = base.gameObject;
@@ -224,28 +224,28 @@ public class Talants : MonoBehaviour
 
 	/// <summary>
 	/// Sets TotalCost and the current and next bonus text from Number and Level. Cost formulas at
-	/// level 3: num + 1 gives 4, num * 5 gives 15, num * 10 gives 30, (num + 1) * 10 gives 40. The
-	/// multiplied forms give 0 at level 0.
+	/// level 3: level + 1 gives 4, level * 5 gives 15, level * 10 gives 30, (level + 1) * 10 gives
+	/// 40. The multiplied forms give 0 at level 0.
 	/// </summary>
 	public void CheckCost()
 	{
-		int num = this.Level;
+		int level = this.Level;
 		switch (this.Number)
 		{
 		case 1:
-			this.TotalCost = num + 1;
+			this.TotalCost = level + 1;
 			// Multipliers are stored as 1 + bonus. For example, 1.25 shows "+25%", and adding the
 			// 0.05 step shows "+30%" for the next level.
 			this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_1_number - 1f) * 100f)) + "%";
 			this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_1_number + 0.05f - 1f) * 100f)) + "%";
 			break;
 		case 2:
-			this.TotalCost = num + 1;
+			this.TotalCost = level + 1;
 			this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_2_number - 1f) * 100f)) + "%";
 			this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_2_number + 0.2f - 1f) * 100f)) + "%";
 			break;
 		case 3:
-			this.TotalCost = num * 5;
+			this.TotalCost = level * 5;
 			this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_3_number - 1f) * 100f)) + "%";
 			// The step shrinks as the value grows: +5% below 2.0, +4% below 2.8, and +3% after
 			// that. For example, 2.5 shows +150%, then +154%.
@@ -268,24 +268,24 @@ public class Talants : MonoBehaviour
 			switch (this.Number)
 			{
 			case 4:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_4_number - 1f) * 100f)) + "%";
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_4_number + 0.2f - 1f) * 100f)) + "%";
 				break;
 			case 5:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_5_number - 1f) * 100f)) + "%";
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_5_number + 0.5f - 1f) * 100f)) + "%";
 				break;
 			case 6:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				// The raw value is printed here without rounding or grouping, so it may show
 				// decimals.
 				this.Text_CurrentLevelPercent.text = "+" + Game_Statistic.Talant_6_number + "%";
 				this.Text_NextLevelPercent.text = "+" + (Game_Statistic.Talant_6_number + 0.25f) + "%";
 				break;
 			case 7:
-				this.TotalCost = num * 5;
+				this.TotalCost = level * 5;
 				if (Localization.language == "Russian")
 				{
 					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_7_number) + " секунд.";
@@ -298,24 +298,24 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 8:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_8_number) + "%";
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_8_number + 2f) + "%";
 				break;
 			case 9:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				// These values shrink with each level, and the sign comes from the number itself.
 				// For example, 0.9 shows "-10%" and the next level shows "-12%".
 				this.Text_CurrentLevelPercent.text = System.Math.Round((double)((Game_Statistic.Talant_9_number - 1f) * 100f)) + "%";
 				this.Text_NextLevelPercent.text = System.Math.Round((double)((Game_Statistic.Talant_9_number - 0.02f - 1f) * 100f)) + "%";
 				break;
 			case 10:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:0.#}", (float)Game_Statistic.Talant_10_number) + "%";
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:0.#}", Game_Statistic.Talant_10_number + 0.2f) + "%";
 				break;
 			case 11:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_11_number - 1f) * 100f)) + "%";
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_11_number + 0.2f - 1f) * 100f)) + "%";
 				break;
@@ -327,7 +327,7 @@ public class Talants : MonoBehaviour
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_12_number + 0.1f - 1f) * 100f)) + "%";
 				break;
 			case 13:
-				this.TotalCost = num * 5;
+				this.TotalCost = level * 5;
 				if (Localization.language == "Russian")
 				{
 					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", (int)Game_Statistic.Talant_13_number) + " золота.";
@@ -356,7 +356,7 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 14:
-				this.TotalCost = (num + 1) * 10;
+				this.TotalCost = (level + 1) * 10;
 				if (Localization.language == "Russian")
 				{
 					// An offset of 10 is removed for display, and each level lowers the count by
@@ -371,27 +371,27 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 15:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = System.Math.Round((double)((Game_Statistic.Talant_15_number - 1f) * 100f)) + "%";
 				this.Text_NextLevelPercent.text = System.Math.Round((double)((Game_Statistic.Talant_15_number - 0.02f - 1f) * 100f)) + "%";
 				break;
 			case 16:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_16_number - 1f) * 100f)) + "%";
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_16_number + 0.15f - 1f) * 100f)) + "%";
 				break;
 			case 17:
-				this.TotalCost = num * 5;
+				this.TotalCost = level * 5;
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_17_number) + "%";
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_17_number + 1f) + "%";
 				break;
 			case 18:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = System.Math.Round((double)((Game_Statistic.Talant_18_number - 1f) * 100f)) + "%";
 				this.Text_NextLevelPercent.text = System.Math.Round((double)((Game_Statistic.Talant_18_number - 0.05f - 1f) * 100f)) + "%";
 				break;
 			case 19:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				if (Localization.language == "Russian")
 				{
 					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_19_number) + " секунд.";
@@ -404,7 +404,7 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 20:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				if (Localization.language == "Russian")
 				{
 					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_20_number) + " секунд.";
@@ -417,7 +417,7 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 21:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				if (Localization.language == "Russian")
 				{
 					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_21_number) + " секунд.";
@@ -430,7 +430,7 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 22:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				if (Localization.language == "Russian")
 				{
 					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_22_number) + " секунд.";
@@ -443,7 +443,7 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 23:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				if (Localization.language == "Russian")
 				{
 					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_23_number) + " секунд.";
@@ -456,7 +456,7 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 24:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				if (Localization.language == "Russian")
 				{
 					this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", Game_Statistic.Talant_24_number) + " секунд.";
@@ -469,12 +469,12 @@ public class Talants : MonoBehaviour
 				}
 				break;
 			case 25:
-				this.TotalCost = num + 1;
+				this.TotalCost = level + 1;
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_25_number - 1f) * 100f)) + "%";
 				this.Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}", System.Math.Round((Game_Statistic.Talant_25_number + 0.3f - 1f) * 100f)) + "%";
 				break;
 			case 26:
-				this.TotalCost = num * 10;
+				this.TotalCost = level * 10;
 				// The value is a fraction shown as a percentage with up to two decimals. Each
 				// level's 0.0001 step adds 0.01%.
 				this.Text_CurrentLevelPercent.text = "+" + string.Format("{0:#0.##}", Game_Statistic.Talant_26_number * 100f) + "%";

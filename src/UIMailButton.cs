@@ -5,11 +5,11 @@ public class UIMailButton : MonoBehaviour
 {
 	public void SendEmail()
 	{
-		string text = "support@mail.example";
-		string text2 = this.MyEscapeURL("Fantasy Clicker 1.2.3");
+		string email = "support@mail.example";
+		string subject = this.MyEscapeURL("Fantasy Clicker 1.2.3");
 		// The device and hardware details plus the Flurry id go into the body so support can
 		// identify the device without asking.
-		string text3 = string.Format("deviceModel {0} \n operatingSystem {1} \n deviceName {2} \n graphicsDeviceName {3} \n graphicsMemorySize {4} \n graphicsDeviceVersion {5} \n processorCount {6} \n systemMemorySize {7} \n id {8} \n", new object[]
+		string device = string.Format("deviceModel {0} \n operatingSystem {1} \n deviceName {2} \n graphicsDeviceName {3} \n graphicsMemorySize {4} \n graphicsDeviceVersion {5} \n processorCount {6} \n systemMemorySize {7} \n id {8} \n", new object[]
 		{
 			SystemInfo.deviceModel,
 			SystemInfo.operatingSystem,
@@ -22,16 +22,8 @@ public class UIMailButton : MonoBehaviour
 			Flurry.id_flurry
 		});
 		// Blank lines leave room for the player's own text above the device details.
-		string text4 = this.MyEscapeURL("Text: \r\n \r\n \r\n \r\n \r\n \r\n" + text3);
-		Application.OpenURL(string.Concat(new string[]
-		{
-			"mailto:",
-			text,
-			"?subject=",
-			text2,
-			"&body=",
-			text4
-		}));
+		string body = this.MyEscapeURL("Text: \r\n \r\n \r\n \r\n \r\n \r\n" + device);
+		Application.OpenURL("mailto:" + email + "?subject=" + subject + "&body=" + body);
 	}
 
 	private string MyEscapeURL(string url)

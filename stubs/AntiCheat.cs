@@ -121,9 +121,3 @@ namespace CodeStage.AntiCheat.Detectors
 		public static void StartDetection(Action callback) { }
 	}
 }
-
-namespace CodeStage.AntiCheat.Storage
-{
-	// Only so the namespace exists (Enchante_Table imports it); nothing in src uses a member of it.
-	internal static class Placeholder { }
-}
